@@ -1,0 +1,98 @@
+using System.Reflection;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
+using Torbelio.Baselib.Messaging.Core.Broadcast;
+using Torbelio.Baselib.Messaging.Core.RequestResponse;
+
+namespace Torbelio.Baselib.Messaging.Core;
+
+/// <summary>
+/// Reflection-based DI registration for services and message handlers.
+/// </summary>
+public static class MessageRegistrator
+{
+    /// <summary>
+    ///     注册指定程序集中的服务。
+    ///     通过IMessageService接口注册的服务才会被注册。
+    /// </summary>
+    /// <param name="services">服务集合</param>
+    /// <param name="assemblies">程序集</param>
+    public static void RegisterServices(this IServiceCollection services,
+        ServiceLifetime lifetime = ServiceLifetime.Singleton, params Assembly[] assemblies)
+    {
+        // Each assembly's GetTypes may throw if a type fails to load. This method does not catch
+        // that, so registration stops.
+        foreach (var assembly in assemblies)
+        {
+            var classTypes = assembly.GetTypes()
+                .Where(t => t.IsClass && !t.IsAbstract && typeof(IMessageService).IsAssignableFrom(t));
+
+            foreach (var classType in classTypes)
+            {
+                // Each service type is registered as itself, so it can be resolved by its concrete
+                // class.
+                var descriptor = new ServiceDescriptor(classType, classType, lifetime);
+                // TryAdd keeps the first registration for a type. Calling this again, or hitting a
+                // type already registered, does not duplicate entries.
+                services.TryAdd(descriptor);
+
+                var interfaces = classType.GetInterfaces();
+                foreach (var @interface in interfaces)
+                {
+                    // Every interface the class implements maps to it, including IMessageService
+                    // and unrelated ones. With TryAdd, the first class found wins a shared
+                    // interface.
+                    var interfaceDescriptor = new ServiceDescriptor(@interface, classType, lifetime);
+                    services.TryAdd(interfaceDescriptor);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    ///     注册指定程序集中的消息处理器。
+    ///     通过IMessageHandler或IRequestHandler接口注册的服务才会被注册。
+    /// </summary>
+    /// <param name="assemblies">程序集</param>
+    public static void RegisterHandlers(this IServiceCollection services,
+        ServiceLifetime lifetime = ServiceLifetime.Singleton, params Assembly[] assemblies)
+    {
+        // Unlike RegisterServices, this uses Add, so every handler of the same message type is
+        // kept. GetServices then returns all of them. Calling it twice registers each handler
+        // twice.
+        foreach (var assembly in assemblies)
+        {
+            var types = assembly.GetTypes()
+                .Where(t => t is { IsClass: true, IsAbstract: false });
+
+            foreach (var impl in types)
+            {
+                var interfaces = impl.GetInterfaces();
+                foreach (var inter in interfaces)
+                {
+                    if (!inter.IsGenericType) continue;
+
+                    var generic = inter.GetGenericTypeDefinition();
+                    if (generic != typeof(IMessageHandler<>) &&
+                        generic != typeof(IAsyncMessageHandler<>) &&
+                        generic != typeof(IRequestHandler<,>))
+                        continue;
+
+                    // Any lifetime other than Singleton or Scoped falls back to Transient.
+                    switch (lifetime)
+                    {
+                        case ServiceLifetime.Singleton:
+                            services.AddSingleton(inter, impl);
+                            break;
+                        case ServiceLifetime.Scoped:
+                            services.AddScoped(inter, impl);
+                            break;
+                        default:
+                            services.AddTransient(inter, impl);
+                            break;
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Message.Optics
+{
+    /// <summary>
+    /// Requests a subject-distance check; it carries only the camera to inspect.
+    /// </summary>
+    public class ObjectDistanceDetectMessage : MessageBase
+    {
+        public int CameraId { get; set; }
+
+    }
+}

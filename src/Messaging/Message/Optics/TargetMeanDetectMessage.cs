@@ -1,0 +1,13 @@
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Message.Optics
+{
+    /// <summary>
+    /// Requests a target-brightness check for the camera given by CameraId.
+    /// </summary>
+    public class TargetMeanDetectMessage : MessageBase
+    {
+        public int CameraId { get; set; }
+
+    }
+}

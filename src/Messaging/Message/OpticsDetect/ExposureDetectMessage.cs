@@ -1,0 +1,18 @@
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Message.OpticsDetect;
+
+/// <summary>
+/// 曝光检测消息负载
+/// </summary>
+public class ExposureDetectMessage : MessageBase
+{
+    /// <summary>
+    /// 相机索引
+    /// </summary>
+    public int CameraId { get; set; }
+    /// <summary>
+    /// 最终曝光时间微秒
+    /// </summary>
+    public long ExposureTimeOptimal { get; set; }
+}

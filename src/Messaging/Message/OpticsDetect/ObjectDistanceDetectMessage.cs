@@ -1,0 +1,14 @@
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Message.OpticsDetect;
+
+/// <summary>
+/// 物距检测消息
+/// </summary>
+public class ObjectDistanceDetectMessage : MessageBase
+{
+    /// <summary>
+    /// Camera index of the camera whose object distance is to be checked.
+    /// </summary>
+    public int CameraId { get; set; }
+}

@@ -1,0 +1,10 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Messaging.Core;
+using Torbelio.Baselib.Model.Inspect;
+
+namespace Torbelio.Baselib.Messaging.Messages.Inspect;
+
+public class InspectionResultUiMessage : MessageBase, IMessage
+{
+    public InspectionResult InspectionResult { get; set; }
+}

@@ -1,0 +1,14 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Messages.Motion;
+
+public class AxisHomeMessage : MessageBase, IMessage
+{
+    /// <summary>
+    /// Code of the axis to home.
+    /// </summary>
+    public string AxisCode { get; } // 轴编码
+
+    public bool IsFastVelocity { get; } // 是否使用快速运动
+}

@@ -1,0 +1,12 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Messages.Motion;
+
+public class AxisStopMessage : MessageBase, IMessage
+{
+    /// <summary>
+    /// Code of the axis to stop.
+    /// </summary>
+    public string AxisCode { get; } 
+}

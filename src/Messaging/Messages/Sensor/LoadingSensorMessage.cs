@@ -1,0 +1,12 @@
+using Torbelio.Baselib.Enums.Core;
+using Torbelio.Baselib.Enums.Sensor;
+
+namespace Torbelio.Baselib.Messaging.Messages.Sensor;
+
+/// <summary>
+/// Reports the state of one loading sensor.
+/// </summary>
+public class LoadingSensorMessage : SensorMessageBase
+{
+    public LoadingSensor Sensor { get; }
+}

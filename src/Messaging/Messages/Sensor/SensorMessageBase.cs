@@ -1,0 +1,11 @@
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Messages.Sensor;
+
+/// <summary>
+/// Base for sensor reports. IsActive holds the sensor's on or off state.
+/// </summary>
+public abstract class SensorMessageBase: MessageBase
+{
+    public bool IsActive { get; }
+}

@@ -1,0 +1,13 @@
+using Torbelio.Baselib.Messaging.Core;
+using Torbelio.Baselib.Messaging.Core.RequestResponse;
+using Torbelio.Baselib.Messaging.Response;
+using Torbelio.Baselib.Model.RecipeInfo;
+namespace Torbelio.Baselib.Messaging.Request;
+
+/// <summary>
+/// Switches the active recipe. Recipe is nullable, so handlers must check it.
+/// </summary>
+public class SetCurrentRecipeRequest: RequestMessage<CommonResponse<object>>
+{
+    public Recipe? Recipe;
+}

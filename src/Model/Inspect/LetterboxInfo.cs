@@ -1,0 +1,116 @@
+using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.PixelFormats;
+
+namespace Torbelio.Baselib.Model.Inspect;
+
+public readonly struct LetterboxInfo
+{
+    public Image<Rgb24>? Image { get; init; }
+    public int OriginalWidth { get; init; }
+    public int OriginalHeight { get; init; }
+    public float Scale { get; init; }
+    public int PadLeft { get; init; }
+    public int PadTop { get; init; }
+    /// <summary>
+    /// Assumes the padding is symmetric; with odd leftover pixels the real output can be one pixel
+    /// wider. Example: 1000 wide, scale 0.64, pad 0 gives 640.
+    /// </summary>
+    public int OutputSize => PadLeft * 2 + (int)Math.Floor(OriginalWidth * Scale);
+
+    /// <summary>
+    /// 将网络输出坐标 (x1, y1, x2, y2) 映射回原图坐标
+    /// 参考 YOLOv11 官方 Letterbox 逆变换
+    /// </summary>
+    public Rectangle TransformBack(float x1, float y1, float x2, float y2,
+        int? origW = null, int? origH = null)
+    {
+        var w = origW ?? OriginalWidth;
+        var h = origH ?? OriginalHeight;
+
+        // Boxes come in network input coordinates; padding is taken off first, then the scale
+        // undone. Example: x1 150 with pad 140 and scale 0.64 gives 15.625.
+        Span<float> c =
+        [
+            x1 - PadLeft,
+            y1 - PadTop,
+            x2 - PadLeft,
+            y2 - PadTop
+        ];
+        // 2. 反缩放
+        Span<float> p =
+        [
+            c[0] / Scale,
+            c[1] / Scale,
+            c[2] / Scale,
+            c[3] / Scale
+        ];
+
+        // 4. Clamp to image bounds
+        p[0] = Math.Clamp(p[0], 0, w - 1);
+        // Clamping to the last pixel keeps boxes that run into the padding inside the photo.
+        p[1] = Math.Clamp(p[1], 0, h - 1);
+        p[2] = Math.Clamp(p[2], 0, w - 1);
+        p[3] = Math.Clamp(p[3], 0, h - 1);
+
+        // 5. 计算 Rectangle（四舍五入）
+        float width = Math.Max(0, p[2] - p[0]);
+        // Negative sizes after clamping become zero-size rectangles.
+        float height = Math.Max(0, p[3] - p[1]);
+
+        return new Rectangle(
+            (int)Math.Round(p[0]),
+            (int)Math.Round(p[1]),
+            (int)Math.Round(width),
+            (int)Math.Round(height)
+        );
+    }
+
+
+    /// <summary>
+    /// 计算 Letterbox 参数（整数运算，与官方一致）
+    /// </summary>
+    public static LetterboxInfo Calculate(int srcW, int srcH, int dstSize, bool keepAspectRatio)
+    {
+        if (!keepAspectRatio)
+        {
+            // 普通 resize（不保持比例）
+            float scaleOnly = (float)dstSize / Math.Max(srcW, srcH);
+            return new LetterboxInfo
+            {
+                Image = null,
+                OriginalWidth = srcW,
+                OriginalHeight = srcH,
+                Scale = scaleOnly,
+                PadLeft = 0,
+                PadTop = 0
+            };
+        }
+
+        // 使用 int 缩放因子（按 1024 放大，延后除法）
+        int scale1024 = Math.Min(dstSize * 1024 / srcW, dstSize * 1024 / srcH);
+
+        int scaledW = (srcW * scale1024) >> 10;
+        int scaledH = (srcH * scale1024) >> 10;
+
+        // 限制不超过目标尺寸
+        scaledW = Math.Min(scaledW, dstSize);
+        // Rounding up could otherwise make the image larger than the target.
+        scaledH = Math.Min(scaledH, dstSize);
+
+        // 计算 padding（整数）
+        int padLeft = (dstSize - scaledW) >> 1;
+        // Any odd leftover pixel goes to the right or bottom. Example: 640-511=129 gives top pad
+        // 64.
+        int padTop = (dstSize - scaledH) >> 1;
+
+        return new LetterboxInfo
+        {
+            Image = null,
+            OriginalWidth = srcW,
+            OriginalHeight = srcH,
+            Scale = scale1024 / 1024f,
+            PadLeft = padLeft,
+            PadTop = padTop
+        };
+    }
+}
