@@ -1,0 +1,18 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Messages.Motion;
+
+public class AxisHomeMessage : MessageBase, IMessage
+{
+    public AxisHomeMessage() : base(MessageType.AxisHome, MessageSource.Motion)
+    {
+    }
+
+    /// <summary>
+    /// Code of the axis to home.
+    /// </summary>
+    public string AxisCode { get; } // 轴编码
+
+    public bool IsFastVelocity { get; } // 是否使用快速运动
+}

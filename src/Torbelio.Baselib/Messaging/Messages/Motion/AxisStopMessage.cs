@@ -1,0 +1,16 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Messaging.Core;
+
+namespace Torbelio.Baselib.Messaging.Messages.Motion;
+
+public class AxisStopMessage : MessageBase, IMessage
+{
+    public AxisStopMessage() : base(MessageType.AxisStop, MessageSource.Motion)
+    {
+    }
+
+    /// <summary>
+    /// Code of the axis to stop.
+    /// </summary>
+    public string AxisCode { get; } 
+}

@@ -1,0 +1,17 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Enums.Core;
+using Torbelio.Baselib.Enums.Sensor;
+
+namespace Torbelio.Baselib.Messaging.Messages.Sensor;
+
+/// <summary>
+/// Reports the state of one loading sensor.
+/// </summary>
+public class LoadingSensorMessage : SensorMessageBase
+{
+    public LoadingSensorMessage() : base(MessageType.LoadingSensor)
+    {
+    }
+
+    public LoadingSensor Sensor { get; }
+}

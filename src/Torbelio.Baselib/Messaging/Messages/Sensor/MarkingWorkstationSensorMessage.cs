@@ -1,0 +1,17 @@
+using Torbelio.Baselib.Enums.Message;
+using Torbelio.Baselib.Enums.Core;
+using Torbelio.Baselib.Enums.Sensor;
+
+namespace Torbelio.Baselib.Messaging.Messages.Sensor;
+
+/// <summary>
+/// Reports the state of one marking workstation sensor.
+/// </summary>
+public class MarkingWorkstationSensorMessage : SensorMessageBase
+{
+    public MarkingWorkstationSensorMessage() : base(MessageType.MarkingWorkstationSensor)
+    {
+    }
+
+    public MarkingWorkstationSensor Sensor { get; }
+}
