@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Torbelio.Baselib.Enums.Core;
 using Torbelio.Baselib.Module;
 using Torbelio.Baselib.Utils.Files;
 
@@ -65,7 +66,7 @@ namespace Torbelio.Baselib.Config
             var json = File.ReadAllText(path);
 
             // 反序列化出的对象类型一定是当前子类
-            var loaded = (ConfigBase)JsonConvert.DeserializeObject(json, GetType())!;
+            var loaded = (ConfigBase)JsonConvert.DeserializeObject(json, GetType(), JsonConfigManager.Settings)!;
 
             // 把内容“灌”到当前实例，引用不变
             foreach (var prop in GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))

@@ -26,7 +26,7 @@ namespace Torbelio.Baselib.Config.Common
         public SystemInfo System { get; set; } = new SystemInfo();
 
         /// <summary>获取或设置 日志配置</summary>
-        public LoggerSettings Logger { get; set; } = new LoggerSettings();
+        public Logs.LoggerSettings Logger { get; set; } = new Logs.LoggerSettings();
 
         /// <summary>获取或设置 用户信息（用户名 -> 用户信息）</summary>
         public Dictionary<string, User> Users { get; set; } = new Dictionary<string, User>();

@@ -88,6 +88,6 @@ namespace Torbelio.Baselib.Config.Optics
         /// </summary>
         /// <returns></returns>
         public override string ToString() =>
-            $"{Brand} {Model} | {FocalLength:mm}f/{MaxAperture:F1}-{MinAperture:F1} | {(Magnification > 0 ? Magnification + "x" : "Entocentric")} {LensType}";
+            $"{Brand} {Model} | {FocalLength}mm f/{MaxAperture:F1}-{MinAperture:F1} | {(Magnification > 0 ? Magnification + "x" : "Entocentric")} {LensType}";
     }
 }

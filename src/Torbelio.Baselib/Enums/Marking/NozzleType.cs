@@ -29,5 +29,5 @@ public class NozzleType : BaseEnum
     public static readonly NozzleType Uv = new("UV ", "精细喷头");
     public static readonly NozzleType MicroValve = new("MicroValve", "微阀喷头");
     public static readonly NozzleType Thermal = new("Thermal", "热发泡喷头");
-    public static readonly NozzleType Piezo = new("Fine", "压电喷头");
+    public static readonly NozzleType Piezo = new("Piezo", "压电喷头");
 }

@@ -39,6 +39,6 @@ public class BaseStateTrigger:BaseEnum
     public static readonly BaseStateTrigger DownComplete = new(nameof(DownComplete), "下降完成");
     public static readonly BaseStateTrigger Wait = new(nameof(Wait), "等待");
     public static readonly BaseStateTrigger Error = new(nameof(Error), "触发告警");
-    public static readonly BaseStateTrigger StopAxis = new(nameof(Error), "触发停止轴");
+    public static readonly BaseStateTrigger StopAxis = new(nameof(StopAxis), "触发停止轴");
 
 }
