@@ -139,8 +139,9 @@ public static partial class StringConvertExtensions
     }
 
     /// <summary>
-    /// The prefix is lower-case only, so "0X1F" fails the check and falls back to decimal parsing.
+    /// Hex means a lower-case "0x" prefix or at least one hex letter; plain digits are decimal, and
+    /// "0X1F" fails the check and falls back to decimal parsing.
     /// </summary>
-    [GeneratedRegex("^(0x)?[0-9a-fA-F]+$", RegexOptions.Compiled)]
+    [GeneratedRegex("^(0x[0-9a-fA-F]+|[0-9a-fA-F]*[a-fA-F][0-9a-fA-F]*)$", RegexOptions.Compiled)]
     private static partial Regex MyRegex();
 }

@@ -21,6 +21,11 @@ namespace Torbelio.Baselib.Utils.Files
     {
         private const string LibDl = "libdl.so.2";
 
+        // The runtime reads dlerror itself while it sets up the first call of an export, which
+        // would swallow the pending error on the first GetLastError, so dlerror is called once
+        // before anything else.
+        static UnixNativeMethods() => DlErrorPointer();
+
         [DllImport(LibDl)]
         internal static extern IntPtr dlopen(string fileName, int flags);
 

@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace Torbelio.Baselib.Utils.Time;
 
 /// <summary>
@@ -38,10 +40,10 @@ public record CheckNode(
     /// <summary>
     /// 当前点距离上一个点的时间跨度
     /// </summary>
-    public TimeSpan CurrentCost => TimeSpan.FromTicks(DeltaTicks);
+    public TimeSpan CurrentCost => Stopwatch.GetElapsedTime(0, DeltaTicks);
 
     /// <summary>
     /// 当前点相对起点的总时间跨度
     /// </summary>
-    public TimeSpan TotalCost => TimeSpan.FromTicks(TotalTicks);
+    public TimeSpan TotalCost => Stopwatch.GetElapsedTime(0, TotalTicks);
 }

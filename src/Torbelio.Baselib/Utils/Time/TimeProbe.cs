@@ -36,10 +36,10 @@ public class TimeProbe
     }
 
     // 获取探针启动时间
-    public DateTime StartTime => DateTime.UtcNow.AddTicks(-_watch.ElapsedTicks);
+    public DateTime StartTime => DateTime.UtcNow - _watch.Elapsed;
 
     // 获取总耗时（时间段）
-    public TimeSpan TotalTime => TimeSpan.FromTicks(_watch.ElapsedTicks);
+    public TimeSpan TotalTime => _watch.Elapsed;
 
     // 打卡记录节点（瞬间）
     public CheckNode Check(string nodeName = "")
@@ -113,7 +113,7 @@ public class TimeProbe
         ? TicksToMicroseconds(ticks)
         : _unit == TimeUnit.Nanoseconds
         ? TicksToNanoseconds(ticks)
-        : TicksToMilliseconds(ticks);
+        : Stopwatch.GetElapsedTime(0, ticks).ToTime(_unit);
     /// <summary>
     /// Stopwatch ticks depend on the platform frequency; for example, 5,000 ticks at 10 MHz give
     /// 0.5 ms.
