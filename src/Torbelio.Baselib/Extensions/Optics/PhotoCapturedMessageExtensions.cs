@@ -18,11 +18,9 @@ public static class PhotoCapturedMessageExtensions
         msg.ExposureTime = frameEventArgs.CameraFrame.ExposureTime;
         msg.Gain = frameEventArgs.CameraFrame.Gain;
         msg.AverageBrightness = frameEventArgs.CameraFrame.AverageBrightness;
-        // Casting to ushort wraps sizes above 65535; for example 70000 becomes 4464.
-        msg.Width = (ushort)frameEventArgs.CameraFrame.Image.Width;
-        msg.Height = (ushort)frameEventArgs.CameraFrame.Image.Height;
-        // Frame lengths above 65535 bytes also wrap; a 5,000,000 byte frame becomes 19264.
-        msg.FrameLength = (ushort)frameEventArgs.CameraFrame.FrameLen;
+        msg.Width = (int)frameEventArgs.CameraFrame.Image.Width;
+        msg.Height = (int)frameEventArgs.CameraFrame.Image.Height;
+        msg.FrameLength = (int)frameEventArgs.CameraFrame.FrameLen;
         msg.PixelType = frameEventArgs.CameraFrame.Image.PixelType;
         msg.FrameNum = frameEventArgs.CameraFrame.FrameNum;
         msg.TriggerIndex = frameEventArgs.CameraFrame.TriggerIndex;

@@ -56,8 +56,7 @@ public abstract class MessageBase
     /// </summary>
     public double GetElapsedNs()
     {
-        // SentTimestamp must come from the same clock. If it was never set (0), the result is the
-        // time since the clock's origin rather than since sending.
+        // SentTimestamp must come from the same clock; MessageDispatcher.Send stamps it.
         var currentTimestamp = TimeProvider.GetTimestamp();
         var elapsedTicks = currentTimestamp - SentTimestamp;
         // Ticks are converted to nanoseconds. For example, with a 10,000,000 Hz frequency, 5,000
@@ -85,5 +84,5 @@ public abstract class MessageBase
     /// <summary>
     ///     消息内容
     /// </summary>
-    public string? Content { get; set; } = string.Empty;
+    public virtual string? Content { get; set; } = string.Empty;
 }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Reactive;
 using System.Reflection;
 using System.Reactive.Concurrency;
@@ -139,6 +140,8 @@ public class MessageDispatcher
             return;
         // 设置序列号
         messageBase.Sn = Interlocked.Increment(ref _sequenceCounter);
+        messageBase.SentTimestamp = Stopwatch.GetTimestamp();
+        messageBase.SentTime = DateTime.UtcNow;
 
         // 自动为 Notice 类消息分配错误码
         try

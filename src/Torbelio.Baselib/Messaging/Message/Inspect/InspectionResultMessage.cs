@@ -69,6 +69,6 @@ namespace Torbelio.Baselib.Messaging.Message.Inspect
         /// Null Result gives "NG ( 个缺陷)", because null does not equal 0; only a present, empty
         /// Result reads OK.
         /// </summary>
-        public string? Content => Result?.Count == 0 ? $" OK" : $" NG ({Result?.Count} 个缺陷)";
+        public override string? Content => Result?.Count == 0 ? $" OK" : $" NG ({Result?.Count} 个缺陷)";
     }
 }

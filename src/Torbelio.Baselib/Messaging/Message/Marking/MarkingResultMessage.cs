@@ -17,6 +17,6 @@ namespace Torbelio.Baselib.Messaging.Message.Marking
 
     public InspectionResult Result { get; set; }
     
-    public string Content => Result.Status.Desc;
+    public override string? Content => Result.Status.Desc;
 }
 }

@@ -75,5 +75,5 @@ public class InspectionResultMessage : MessageBase, IMessage
     /// No detections gives " OK". Three detections give " NG (3 个缺陷)". A null Result also takes the
     /// NG branch, with an empty count.
     /// </summary>
-    public string Content => Result?.Count == 0 ? " OK" : $" NG ({Result?.Count} 个缺陷)";
+    public override string? Content => Result?.Count == 0 ? " OK" : $" NG ({Result?.Count} 个缺陷)";
 }

@@ -15,5 +15,5 @@ public class MarkingResultMessage : MessageBase, IMessage
     /// <summary>
     /// Reads Result.Status.Desc, so Result must be set before Content is read.
     /// </summary>
-    public string Content => Result.Status.Desc;
+    public override string? Content => Result.Status.Desc;
 }
