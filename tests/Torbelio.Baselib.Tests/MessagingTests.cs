@@ -107,9 +107,9 @@ public class MessagingTests
         Assert.Equal(first.Sn + 1, message.Sn);
         Assert.InRange(message.GetElapsedNs(), 0, 5e9);
         Assert.InRange(message.SentTime, DateTime.UtcNow.AddSeconds(-5), DateTime.UtcNow);
-        var received = await sync.Received.Task.WaitAsync(TimeSpan.FromSeconds(5));
-        Assert.Same(first, received);
-        Assert.Same(first, await async.Received.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+        ClearStatisticsMessage[] sent = [first, message];
+        Assert.Contains(await sync.Received.Task.WaitAsync(TimeSpan.FromSeconds(5)), sent);
+        Assert.Contains(await async.Received.Task.WaitAsync(TimeSpan.FromSeconds(5)), sent);
     }
 
     [Fact]

@@ -85,9 +85,9 @@ namespace Torbelio.Baselib.Converter
             var (channel, matType) = pixelType.GetMatInfo();
 
             // The length must equal the exact tightly packed size; row padding is not accepted.
-            // For example, 640×480 with 3 channels needs 921600 bytes.
-            if (imageBytes.Length != width * height * channel)
-                throw new ArgumentException("byte array length does not match width × height × channels");
+            // For example, 640×480 RGB8 (3 bytes per pixel) needs 921600 bytes, Mono16 twice w×h.
+            if (imageBytes.Length != width * height * pixelType.BytesPerPixel)
+                throw new ArgumentException("byte array length does not match width × height × bytes per pixel");
 
             // 直接拷贝到 Mat
             var mat = new Mat(height, width, matType);

@@ -176,8 +176,8 @@ namespace Torbelio.Baselib.Utils.Images
         public static byte[] GetBitmapData(Avalonia.Media.Imaging.Bitmap bitmap, out Enums.Optics.PixelType pixelType,
             out int width, out int height)
         {
-            // Returns the pixels padded to 4-byte rows. It differs from the tightly packed input
-            // that ToBmp/ToPng/ToJpeg expect whenever width*bytesPerPixel is not a multiple of 4.
+            // Returns the pixels in tightly packed rows, the layout that ToBmp/ToPng/ToJpeg and
+            // ImageFileUtils.SaveToFile expect.
             ArgumentNullException.ThrowIfNull(bitmap, nameof(bitmap));
 
             width = bitmap.PixelSize.Width;
@@ -187,10 +187,9 @@ namespace Torbelio.Baselib.Utils.Images
             // 获取每像素字节数
             int bytesPerPixel = GetBytesPerPixel(bitmap.Format);
 
-            // 计算总字节数（考虑行对齐）
-            int rowBytes = (width * bytesPerPixel + 3) & ~3; // 4字节对齐
-            // Example: width 5 with Rgb24 gives 15 bytes, rounded up to 16 per row, so 10 rows
-            // need 160 bytes.
+            // 计算总字节数（行紧密排列）
+            int rowBytes = width * bytesPerPixel;
+            // Example: width 5 with Rgb24 gives 15 bytes per row, so 10 rows need 150 bytes.
             int totalBytes = rowBytes * height;
 
             // 分配字节数组
