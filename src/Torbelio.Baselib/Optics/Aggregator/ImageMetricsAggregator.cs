@@ -74,6 +74,8 @@ public static class ImageMetricsAggregator
         {
             ExposureTime = exposureTime,
             ObjectDistance = objectDistance,
+            MeanGray = ordered.Average(m => m.MeanGray),
+            ClipRatio = ordered.Average(m => m.ClipRatio),
             Sharpness = ordered.Average(m => m.Sharpness),
             Contrast = ordered.Average(m => m.Contrast),
             ExposureScore = ordered.Average(m => m.ExposureScore),
@@ -103,6 +105,8 @@ public static class ImageMetricsAggregator
         {
             ExposureTime = exposureTime,
             ObjectDistance = objectDistance,
+            MeanGray = filtered.Average(m => m.MeanGray),
+            ClipRatio = filtered.Average(m => m.ClipRatio),
             Sharpness = filtered.Average(m => m.Sharpness),
             Contrast = filtered.Average(m => m.Contrast),
             ExposureScore = filtered.Average(m => m.ExposureScore),

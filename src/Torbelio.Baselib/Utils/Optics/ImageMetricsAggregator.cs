@@ -62,6 +62,10 @@ public static class ImageMetricsAggregator
             ExposureTime = exposureTime,
             ObjectDistance = workDistance,
 
+            MeanGray = trimmed.Average(s => s.MeanGray),
+
+            ClipRatio = trimmed.Average(s => s.ClipRatio),
+
             Sharpness = trimmed.Average(s => s.Sharpness),
             Contrast = trimmed.Average(s => s.Contrast),
             ExposureScore = trimmed.Average(s => s.ExposureScore),
@@ -105,6 +109,10 @@ public static class ImageMetricsAggregator
         {
             ExposureTime = exposureTime,
             ObjectDistance = workDistance,
+
+            MeanGray = filtered.Average(m => m.MeanGray),
+
+            ClipRatio = filtered.Average(m => m.ClipRatio),
 
             Sharpness = filtered.Average(m => m.Sharpness),
             Contrast = filtered.Average(m => m.Contrast),
