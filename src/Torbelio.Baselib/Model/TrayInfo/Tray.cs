@@ -52,13 +52,14 @@ public sealed class Tray
 
     /// <summary>
     /// Workpieces are copied one by one, so editing the copy's list or items leaves this tray
-    /// untouched. TemplateId is not copied and keeps its empty default in the clone.
+    /// untouched. The clone keeps the TemplateId of its template.
     /// </summary>
     public Tray Clone()
     {
         return new Tray
                {
                    Id = Id,
+                   TemplateId = TemplateId,
                    WorkstationId = WorkstationId,
                    Model = Model,
                    TrayType = TrayType,
