@@ -38,7 +38,7 @@ public sealed class MotionIntent
         Async = sync
     };
 
-    public static MotionIntent CreateRelative(string axisName, double speed, double distance, long motionSeq, bool homeAfterMove, bool sync)
+    public static MotionIntent CreateRelative(string axisName, double speed, double distance, long motionSeq, bool homeAfterMove, bool sync, double? startPosition = null)
     => new()
     {
         AxisName = axisName,
@@ -46,13 +46,14 @@ public sealed class MotionIntent
         Speed = speed,
         Target = distance,
         Remaining = distance,
+        StartPosition = startPosition,
         MotionSeq = motionSeq,
         HomeAfterMove = homeAfterMove,
         Async = sync
     };
 
     /// <summary>
-    /// StartPosition is not copied, so the clone has no start position.
+    /// Every field is copied, StartPosition included, so a clone can be captured like the original.
     /// </summary>
     public MotionIntent Clone() => new()
     {
@@ -63,7 +64,8 @@ public sealed class MotionIntent
         Remaining = Remaining,
         HomeAfterMove = HomeAfterMove,
         Async = Async,
-        MotionSeq = MotionSeq
+        MotionSeq = MotionSeq,
+        StartPosition = StartPosition
     };
 
     /// <summary>
@@ -81,8 +83,8 @@ public sealed class MotionIntent
         }
         else
         {
-            // Relative moves need StartPosition, which only CreateAbsolute sets, so capturing a
-            // relative intent throws unless it is set elsewhere.
+            // Relative moves need the StartPosition given to CreateRelative; without it capturing
+            // throws.
             double startPosition = StartPosition ?? throw new InvalidOperationException("相对运动的起始位置未设置。");
             // Remaining is the requested distance minus what has been travelled, e.g. distance 50
             // from start 10, now at 30 gives 30.
