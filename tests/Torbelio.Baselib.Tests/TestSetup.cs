@@ -1,4 +1,5 @@
 using Avalonia;
+using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
 using Avalonia.Themes.Fluent;
 
@@ -7,9 +8,18 @@ using Avalonia.Themes.Fluent;
 
 namespace Torbelio.Baselib.Tests;
 
-/// <summary>The caller's application for tests that need Avalonia: headless, drawn with Skia.</summary>
+/// <summary>The caller's application for tests that need Avalonia: headless, drawn with Skia, with a
+/// classic desktop lifetime whose main window the tests set.</summary>
 public class TestApp : Application
 {
+    public static readonly ClassicDesktopStyleApplicationLifetime Desktop = new();
+
+    public override void RegisterServices()
+    {
+        ApplicationLifetime = Desktop;
+        base.RegisterServices();
+    }
+
     public override void Initialize() => Styles.Add(new FluentTheme());
 
     public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<TestApp>()
