@@ -6,6 +6,7 @@ using Serilog.Events;
 using Torbelio.Baselib.Enums.Common;
 using Torbelio.Baselib.Enums.Message;
 using Torbelio.Baselib.Enums.Optics;
+using Torbelio.Baselib.Enums.Sensor;
 using Torbelio.Baselib.Enums.System;
 using Torbelio.Baselib.Enums.Tray;
 using Torbelio.Baselib.Extensions.Optics;
@@ -15,6 +16,8 @@ using Torbelio.Baselib.Messaging.Core.RequestResponse;
 using Torbelio.Baselib.Messaging.Messages.Camera;
 using Torbelio.Baselib.Messaging.Messages.Inspect;
 using Torbelio.Baselib.Messaging.Messages.Marking;
+using Torbelio.Baselib.Messaging.Messages.Motion;
+using Torbelio.Baselib.Messaging.Messages.Sensor;
 using Torbelio.Baselib.Messaging.Messages.Optics;
 using Torbelio.Baselib.Messaging.Messages.System;
 using Torbelio.Baselib.Messaging.Requests;
@@ -60,6 +63,16 @@ public class MarkingResultHandler : IMessageHandler<MarkingResultMessage>
     public readonly TaskCompletionSource<MarkingResultMessage> Received = new(TaskCreationOptions.RunContinuationsAsynchronously);
     public void Handle(MarkingResultMessage message) => Received.TrySetResult(message);
 }
+
+public abstract class ReceivingHandler<T> : IMessageHandler<T>
+{
+    public readonly TaskCompletionSource<T> Received = new(TaskCreationOptions.RunContinuationsAsynchronously);
+    public void Handle(T message) => Received.TrySetResult(message);
+}
+
+public class LoadingSensorHandler : ReceivingHandler<LoadingSensorMessage>;
+public class AxisHomeHandler : ReceivingHandler<AxisHomeMessage>;
+public class ClearAlarmHandler : ReceivingHandler<ClearAlarmMessage>;
 
 public class RecipeRequestHandler : IRequestHandler<SetCurrentRecipeRequest, CommonResponse<object>>
 {
@@ -110,6 +123,28 @@ public class MessagingTests
         ClearStatisticsMessage[] sent = [first, message];
         Assert.Contains(await sync.Received.Task.WaitAsync(TimeSpan.FromSeconds(5)), sent);
         Assert.Contains(await async.Received.Task.WaitAsync(TimeSpan.FromSeconds(5)), sent);
+    }
+
+    [Fact]
+    public async Task Sensor_axis_and_alarm_messages_carry_their_values_to_handlers()
+    {
+        using var provider = Wire();
+        var sensor = Handler<LoadingSensorHandler>(provider, typeof(IMessageHandler<LoadingSensorMessage>));
+        var axis = Handler<AxisHomeHandler>(provider, typeof(IMessageHandler<AxisHomeMessage>));
+        var alarm = Handler<ClearAlarmHandler>(provider, typeof(IMessageHandler<ClearAlarmMessage>));
+
+        MessageDispatcher.Current.Send(new LoadingSensorMessage(LoadingSensor.InfeedClampClosed, true));
+        MessageDispatcher.Current.Send(new AxisHomeMessage("X1", true));
+        var clear = new ClearAlarmMessage(true, false);
+        MessageDispatcher.Current.Send(clear);
+
+        var seen = await sensor.Received.Task.WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal((LoadingSensor.InfeedClampClosed, true), (seen.Sensor, seen.IsActive));
+        Assert.Equal("上料传感器", seen.MessageType.Desc);
+        var home = await axis.Received.Task.WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal(("X1", true), (home.AxisCode, home.IsFastVelocity));
+        Assert.Same(clear, await alarm.Received.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+        Assert.True(clear.Sn > 0);
     }
 
     [Fact]

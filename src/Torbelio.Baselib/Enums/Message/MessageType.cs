@@ -161,16 +161,16 @@ public sealed class MessageType : BaseEnum
     // 运输传感器
     public static readonly MessageType TransportSensor = new("TransportSensor", "运输传感器");
 
-    // 上料传感器
-    public static readonly MessageType UnloadingSensor = new("UnloadingSensor", "上料传感器");
+    // 下料传感器
+    public static readonly MessageType UnloadingSensor = new("UnloadingSensor", "下料传感器");
 
     /// <summary>
     /// Sensor, buzzer and login-request types omit the flag, so they default to false.
     /// </summary>
     public static readonly MessageType MuteBuzzer = new("MuteBuzzer", "蜂鸣器静音");
 
-    // 下料传感器
-    public static readonly MessageType LoadingSensor = new("LoadingSensor", "下料传感器");
+    // 上料传感器
+    public static readonly MessageType LoadingSensor = new("LoadingSensor", "上料传感器");
 
     // 模组料仓传感器
     public static readonly MessageType MaterialPreparationSensor = new("MaterialPreparationSensor", "备料传感器");

@@ -9,7 +9,7 @@ namespace Torbelio.Baselib.Messaging.Messages.Camera;
 /// Reports a camera fault on the bus. All values are fixed at construction, and Description may be
 /// null.
 /// </summary>
-public class CameraExceptionMessage : MessageBase
+public class CameraExceptionMessage : MessageBase, IMessage
 {
     /// <summary>
     /// Description is optional and defaults to null, so handlers must allow for a missing text.

@@ -9,7 +9,7 @@ namespace Torbelio.Baselib.Messaging.Messages.Camera;
 /// Shared payload for captured photos. Each subclass fixes only the MessageType. Width, Height,
 /// exposure and the other fields are set after construction.
 /// </summary>
-public abstract class PhotoCapturedMessageBase : MessageBase
+public abstract class PhotoCapturedMessageBase : MessageBase, IMessage
 {
     public PhotoCapturedMessageBase(int cameraId, byte[] image, MessageType messageType) : base(
         messageType, MessageSource.Optical)

@@ -8,8 +8,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Marking;
 /// </summary>
 public class MarkingPrepareMessage : MessageBase, IMessage
 {
-    public MarkingPrepareMessage() : base(MessageType.MarkingPrepare, MessageSource.Marking)
+    public MarkingPrepareMessage(List<int> inplaceWorkstationIds) : base(MessageType.MarkingPrepare, MessageSource.Marking)
     {
+        InplaceWorkstationIds = inplaceWorkstationIds;
     }
 
     /// <summary>

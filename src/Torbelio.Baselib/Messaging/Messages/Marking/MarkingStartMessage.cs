@@ -11,8 +11,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Marking;
 /// </summary>
 public class MarkingStartMessage : MessageBase, IMessage
 {
-    public MarkingStartMessage() : base(MessageType.MarkingStart, MessageSource.Marking)
+    public MarkingStartMessage(ConcurrentDictionary<int, TrayInspectionResult> trayResults) : base(MessageType.MarkingStart, MessageSource.Marking)
     {
+        TrayResults = trayResults;
     }
 
     /// <summary>

@@ -5,8 +5,10 @@ namespace Torbelio.Baselib.Messaging.Messages.Motion;
 
 public class AxisHomeMessage : MessageBase, IMessage
 {
-    public AxisHomeMessage() : base(MessageType.AxisHome, MessageSource.Motion)
+    public AxisHomeMessage(string axisCode, bool isFastVelocity) : base(MessageType.AxisHome, MessageSource.Motion)
     {
+        AxisCode = axisCode;
+        IsFastVelocity = isFastVelocity;
     }
 
     /// <summary>

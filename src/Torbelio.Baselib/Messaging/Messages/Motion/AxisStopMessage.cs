@@ -5,8 +5,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Motion;
 
 public class AxisStopMessage : MessageBase, IMessage
 {
-    public AxisStopMessage() : base(MessageType.AxisStop, MessageSource.Motion)
+    public AxisStopMessage(string axisCode) : base(MessageType.AxisStop, MessageSource.Motion)
     {
+        AxisCode = axisCode;
     }
 
     /// <summary>

@@ -5,8 +5,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Motion;
 
 public class AxisStoppedMessage : MessageBase, IMessage
 {
-    public AxisStoppedMessage() : base(MessageType.AxisStopped, MessageSource.Motion)
+    public AxisStoppedMessage(string axisCode) : base(MessageType.AxisStopped, MessageSource.Motion)
     {
+        AxisCode = axisCode;
     }
 
     /// <summary>

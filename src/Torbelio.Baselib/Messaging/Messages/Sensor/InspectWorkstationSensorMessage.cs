@@ -9,8 +9,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Sensor;
 /// </summary>
 public class InspectWorkstationSensorMessage : SensorMessageBase
 {
-    public InspectWorkstationSensorMessage() : base(MessageType.InspectWorkstationSensor)
+    public InspectWorkstationSensorMessage(InspectWorkstationSensor sensor, bool isActive) : base(MessageType.InspectWorkstationSensor, isActive)
     {
+        Sensor = sensor;
     }
 
     public InspectWorkstationSensor Sensor { get; }

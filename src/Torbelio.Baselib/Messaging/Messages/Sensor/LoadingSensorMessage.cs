@@ -9,8 +9,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Sensor;
 /// </summary>
 public class LoadingSensorMessage : SensorMessageBase
 {
-    public LoadingSensorMessage() : base(MessageType.LoadingSensor)
+    public LoadingSensorMessage(LoadingSensor sensor, bool isActive) : base(MessageType.LoadingSensor, isActive)
     {
+        Sensor = sensor;
     }
 
     public LoadingSensor Sensor { get; }

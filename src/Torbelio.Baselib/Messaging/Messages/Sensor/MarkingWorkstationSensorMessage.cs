@@ -9,8 +9,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Sensor;
 /// </summary>
 public class MarkingWorkstationSensorMessage : SensorMessageBase
 {
-    public MarkingWorkstationSensorMessage() : base(MessageType.MarkingWorkstationSensor)
+    public MarkingWorkstationSensorMessage(MarkingWorkstationSensor sensor, bool isActive) : base(MessageType.MarkingWorkstationSensor, isActive)
     {
+        Sensor = sensor;
     }
 
     public MarkingWorkstationSensor Sensor { get; }

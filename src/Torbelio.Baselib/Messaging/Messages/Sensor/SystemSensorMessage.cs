@@ -9,8 +9,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Sensor;
 /// </summary>
 public class SystemSensorMessage : SensorMessageBase
 {
-    public SystemSensorMessage() : base(MessageType.SystemSensor)
+    public SystemSensorMessage(SystemSensor sensor, bool isActive) : base(MessageType.SystemSensor, isActive)
     {
+        Sensor = sensor;
     }
 
     public SystemSensor Sensor { get; }

@@ -9,8 +9,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Sensor;
 /// </summary>
 public class TransportSensorMessage : SensorMessageBase
 {
-    public TransportSensorMessage() : base(MessageType.TransportSensor)
+    public TransportSensorMessage(TransportSensor sensor, bool isActive) : base(MessageType.TransportSensor, isActive)
     {
+        Sensor = sensor;
     }
 
     public TransportSensor Sensor { get; }

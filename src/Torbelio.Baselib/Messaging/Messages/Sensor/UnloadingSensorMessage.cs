@@ -9,8 +9,9 @@ namespace Torbelio.Baselib.Messaging.Messages.Sensor;
 /// </summary>
 public class UnloadingSensorMessage : SensorMessageBase
 {
-    public UnloadingSensorMessage() : base(MessageType.UnloadingSensor)
+    public UnloadingSensorMessage(UnloadingSensor sensor, bool isActive) : base(MessageType.UnloadingSensor, isActive)
     {
+        Sensor = sensor;
     }
 
     public UnloadingSensor Sensor { get; }

@@ -6,7 +6,7 @@ namespace Torbelio.Baselib.Messaging.Messages.System;
 /// <summary>
 /// 清除报警请求
 /// </summary>
-public class ClearAlarmMessage(bool turnOffBeep, bool turnOffColorLight) : MessageBase(messageType: MessageType.SystemOperation, source: MessageSource.Core)
+public class ClearAlarmMessage(bool turnOffBeep, bool turnOffColorLight) : MessageBase(messageType: MessageType.SystemOperation, source: MessageSource.Core), IMessage
 {
     /// <summary>
     /// Tells the handler whether to silence the beeper as part of clearing the alarm.
