@@ -19,6 +19,7 @@ public class EnumTests
         Assert.Null(BaseEnum.OfValue<SurfaceType>(7));
         Assert.Equal(["BMP", "JPEG", "PNG", "TIFF"], BaseEnum.All<ImageFormat>().Select(f => f.Code));
         Assert.Equal("正面", $"{SurfaceType.Front}");
+        Assert.Equal("断流恢复", StreamExceptType.FindMemberByCode("Reconnection").Desc);
     }
 
     [Fact]

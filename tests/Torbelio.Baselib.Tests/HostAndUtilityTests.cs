@@ -94,6 +94,7 @@ public class HostAndUtilityTests
         ConsoleHelper.Info($"info {tag}");
         ConsoleHelper.Warning($"warn {tag}");
         ConsoleHelper.Error($"error {tag}");
+        Logger.Warning($"nested {tag}", callerFile: "/home/u/src/work/src/Torbelio.Baselib/Logs/A.cs");
         Log.CloseAndFlush();
         Logger.Init(new LoggerSettings());
 
@@ -104,6 +105,7 @@ public class HostAndUtilityTests
         Assert.Contains($"warn {tag}", module);
         Assert.Contains($"error {tag}", module);
         Assert.DoesNotContain($"info {tag}", module);
+        Assert.Contains($"nested {tag}", module);
         Assert.Contains($"warn {tag}", Read("all"));
         var errors = Read("error");
         Assert.Contains($"error {tag}", errors);

@@ -94,8 +94,8 @@ public class InspectionTests
         var dir = Directory.CreateTempSubdirectory("labels-").FullName;
         var path = result.Save(Path.Combine(dir, "img01.png"));
         Assert.Equal(Path.Combine(dir, "img01.txt"), path);
-        Assert.Equal(["8 0.100000 0.250000 0.050000 0.050000 0.8000", "8 0.300000 0.500000 0.010000 0.012500 0.9000",
-            "2 0.000000 0.000000 0.010000 0.012500 0.5000"], File.ReadAllLines(path));
+        Assert.Equal(["8 0.125000 0.275000 0.050000 0.050000 0.8000", "8 0.305000 0.506250 0.010000 0.012500 0.9000",
+            "2 0.005000 0.006250 0.010000 0.012500 0.5000"], File.ReadAllLines(path));
         Directory.Delete(dir, true);
 
         var summary = result.ToSummaryString();

@@ -6,6 +6,7 @@ using Torbelio.Baselib.Utils.Optics;
 using Aggregator = Torbelio.Baselib.Optics.Aggregator.ImageMetricsAggregator;
 using UtilsAggregator = Torbelio.Baselib.Utils.Optics.ImageMetricsAggregator;
 using UtilsAnalyzer = Torbelio.Baselib.Utils.Optics.ImageQualityAnalyzer;
+using MetricsAnalyzer = Torbelio.Baselib.ImageMetricses.ImageQualityAnalyzer;
 using ImageQualityAnalyzer = Torbelio.Baselib.Optics.Analysis.ImageQualityAnalyzer;
 
 namespace Torbelio.Baselib.Tests;
@@ -52,6 +53,8 @@ public class OpticsTests
         Assert.True(sharp.ExposureScore > clipped.ExposureScore);
         Assert.True(sharp.OverallScore > clipped.OverallScore);
         Assert.InRange(sharp.OverallScore, 0, 100);
+        Assert.Equal(50, UtilsAnalyzer.Evaluate(sharpPixels, Size, Size, PixelType.Mono8).Contrast, 3);
+        Assert.Equal(20, MetricsAnalyzer.Evaluate(Checkerboard(120, 20), Size, Size, PixelType.Mono8).Contrast, 3);
     }
 
     [Fact]

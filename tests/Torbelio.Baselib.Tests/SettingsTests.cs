@@ -141,6 +141,7 @@ public class SettingsTests
         Assert.Equal(3, camera.MaxOpenTime);
         Assert.Throws<InvalidOperationException>(new CameraParameterSettings { Model = "M" }.Validate);
         Assert.Throws<InvalidOperationException>(new CameraParameterSettings { Model = "M", GainMax = 10, ExposureTimeOffset = 300 }.Validate);
+        new CameraSettings { Model = "M", GainMax = 10 }.Validate();
 
         var velocity = new AxisVelocity { MaxVelocity = 100, AutoRunVelocity = 300, Acceleration = 0 };
         velocity.Validate();
@@ -172,6 +173,7 @@ public class SettingsTests
         Assert.Equal(98, lens.ObjectDistanceMin);
         Assert.Equal(102, lens.ObjectDistanceMax);
         Assert.Contains("25mm f/8.0-8.0", lens.ToString());
+        Assert.Contains("16mm f/8.0-8.0", new LensSettings { FocalLength = 16 }.ToString());
     }
 
     [Fact]

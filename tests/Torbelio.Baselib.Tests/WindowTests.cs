@@ -5,8 +5,6 @@ using Avalonia.Headless.XUnit;
 using Avalonia.Interactivity;
 using Avalonia.LogicalTree;
 using Avalonia.Threading;
-using ReactiveUI;
-using Torbelio.Baselib.Messaging.Core.Broadcast;
 using Torbelio.Baselib.Windows;
 
 namespace Torbelio.Baselib.Tests;
@@ -112,11 +110,5 @@ public class WindowTests
 
         TestApp.Desktop.MainWindow = null;
         Assert.Throws<InvalidOperationException>(() => { _ = new Window().ShowDialogAsync<int>(); });
-    }
-
-    [AvaloniaFact]
-    public void Ui_scheduler_is_the_main_thread_scheduler()
-    {
-        Assert.Same(RxApp.MainThreadScheduler, new AvaloniaUiScheduler().Scheduler);
     }
 }

@@ -98,9 +98,9 @@ public class ImageQualityAnalyzer
         var avg = Cv2.Mean(gray).Val0;
 
         using var diff = new Mat();
-        // The subtraction and squaring run in the grey image's own depth. On an 8-bit image,
-        // pixels below the mean saturate to zero and squares above 255 are clipped.
-        Cv2.Subtract(gray, Scalar.All(avg), diff);
+        // In floating point, pixels below the mean and squares above 255 keep their values.
+        gray.ConvertTo(diff, MatType.CV_32F);
+        Cv2.Subtract(diff, Scalar.All(avg), diff);
         Cv2.Multiply(diff, diff, diff);
 
         return Math.Sqrt(Cv2.Mean(diff).Val0);

@@ -93,14 +93,14 @@ public static class Logger
     }
     
     /// <summary>
-    /// Example: "C:\repo\src\Torbelio.Vision\A.cs" gives "Torbelio.Vision". A path with no "src"
+    /// The folder after the last "src": "C:\repo\src\Torbelio.Vision\A.cs" gives "Torbelio.Vision". A path with no "src"
     /// segment, or ending in "src", gives "unknown".
     /// </summary>
     private static string GetModuleNameFromFilePath(string filePath)
     {
         if (string.IsNullOrEmpty(filePath)) return "unknown";
         var parts = filePath.Replace("\\", "/").Split('/');
-        var srcIndex = Array.IndexOf(parts, "src");
+        var srcIndex = Array.LastIndexOf(parts, "src");
         return srcIndex != -1 && srcIndex + 1 < parts.Length ? parts[srcIndex + 1] : "unknown";
     }
 

@@ -348,7 +348,7 @@ public class CameraSettings
         if (ExposureTimeNominal < ExposureTimeMin || ExposureTimeNominal > ExposureTimeMax)
             throw new InvalidOperationException(
                 $"推荐曝光时间 {ExposureTimeNominal} μs 不在 [{ExposureTimeMin}, {ExposureTimeMax}] 范围内");
-        if (ExposureTimeOffset < 0.05 || ExposureTimeOffset > 0.5)
+        if (ExposureTimeOffset < ExposureTimeNominal * 0.05 || ExposureTimeOffset > ExposureTimeNominal * 0.5)
             throw new InvalidOperationException(
                 $"推荐曝光时间偏差 {ExposureTimeOffset} 应在 5% 至 50% 范围内");
     }

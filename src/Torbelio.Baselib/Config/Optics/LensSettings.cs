@@ -66,5 +66,5 @@ public class LensSettings
     /// "Entocentric" instead.
     /// </summary>
     public override string ToString()
-        => $"{Brand} {Model} | {FocalLength:mm}f/{MaxAperture:F1}-{MinAperture:F1} | {(Magnification > 0 ? $"{Magnification}x" : "Entocentric")} {LensType}";
+        => $"{Brand} {Model} | {FocalLength}mm f/{MaxAperture:F1}-{MinAperture:F1} | {(Magnification > 0 ? $"{Magnification}x" : "Entocentric")} {LensType}";
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Torbelio.Baselib.Enums.Core;
 
@@ -31,6 +32,8 @@ public abstract class BaseEnum<T> : BaseEnum where T : BaseEnum<T>
         if (string.IsNullOrEmpty(code))
             return default;
 
+        // T's static fields add its members, so they must have run before the search.
+        RuntimeHelpers.RunClassConstructor(typeof(T).TypeHandle);
         // The match is ordinal and case-sensitive, and the first match wins, so with duplicate
         // codes the member registered first is returned.
         var res = MemberList.FirstOrDefault(m => m.Code == code);

@@ -35,7 +35,7 @@ namespace Torbelio.Baselib.Extensions.Ai
 
         /// <summary>
         /// Produces one line of class id, x, y, w, h relative to the image size, plus confidence; x
-        /// and y are the top-left corner, not the box centre.
+        /// and y are the box centre, as the YOLO label format takes them.
         /// </summary>
         public static string ToStrings(this Detection detection, Size imageSize)
         {
@@ -45,10 +45,10 @@ namespace Torbelio.Baselib.Extensions.Ai
             int y = detection.Bounds.Y;
             int classId = detection.Name.Id;
 
-            // Example: x = 320 in a 640-wide image gives 0.500000; a zero image size produces
-            // infinity or NaN.
-            double xRel = (double)x / imageSize.Width;
-            double yRel = (double)y / imageSize.Height;
+            // Example: a centre x of 320 in a 640-wide image gives 0.500000; a zero image size
+            // produces infinity or NaN.
+            double xRel = (x + width / 2.0) / imageSize.Width;
+            double yRel = (y + height / 2.0) / imageSize.Height;
             double wRel = (double)width / imageSize.Width;
             double hRel = (double)height / imageSize.Height;
             // The invariant culture keeps the decimal point fixed regardless of system locale.

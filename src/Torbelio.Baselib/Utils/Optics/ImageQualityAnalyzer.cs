@@ -111,9 +111,9 @@ public class ImageQualityAnalyzer
         var mean = Cv2.Mean(gray).Val0;
 
         using var diff = new Mat();
-        // Subtraction saturates 8-bit data at zero, so pixels below the mean contribute nothing to
-        // the squared difference.
-        Cv2.Subtract(gray, Scalar.All(mean), diff);
+        // In floating point, pixels below the mean and squares above 255 keep their values.
+        gray.ConvertTo(diff, MatType.CV_32F);
+        Cv2.Subtract(diff, Scalar.All(mean), diff);
 
         Cv2.Multiply(diff, diff, diff);
 
