@@ -93,8 +93,8 @@ public static class Logger
     }
     
     /// <summary>
-    /// The folder after the last "src": "C:\repo\src\Torbelio.Vision\A.cs" gives "Torbelio.Vision". A path with no "src"
-    /// segment, or ending in "src", gives "unknown".
+    /// The folder after the last "src": "C:\repo\src\Torbelio.Vision\A.cs" gives "Torbelio.Vision".
+    /// A path with no "src" segment, or ending in "src", gives "unknown".
     /// </summary>
     private static string GetModuleNameFromFilePath(string filePath)
     {
