@@ -35,12 +35,6 @@ public class FailingStatisticsHandler : IMessageHandler<ClearStatisticsMessage>
     public void Handle(ClearStatisticsMessage message) => throw new InvalidOperationException("handler failed");
 }
 
-public class StatisticsHandler : IMessageHandler<ClearStatisticsMessage>
-{
-    public readonly TaskCompletionSource<ClearStatisticsMessage> Received = new(TaskCreationOptions.RunContinuationsAsynchronously);
-    public void Handle(ClearStatisticsMessage message) => Received.TrySetResult(message);
-}
-
 public class AsyncStatisticsHandler : IAsyncMessageHandler<ClearStatisticsMessage>
 {
     public readonly TaskCompletionSource<ClearStatisticsMessage> Received = new(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -58,18 +52,14 @@ public class NoticeHandler : IMessageHandler<NoticeMessage>
     public void Handle(NoticeMessage message) { lock (Notices) Notices.Add(message); }
 }
 
-public class MarkingResultHandler : IMessageHandler<MarkingResultMessage>
-{
-    public readonly TaskCompletionSource<MarkingResultMessage> Received = new(TaskCreationOptions.RunContinuationsAsynchronously);
-    public void Handle(MarkingResultMessage message) => Received.TrySetResult(message);
-}
-
 public abstract class ReceivingHandler<T> : IMessageHandler<T>
 {
     public readonly TaskCompletionSource<T> Received = new(TaskCreationOptions.RunContinuationsAsynchronously);
     public void Handle(T message) => Received.TrySetResult(message);
 }
 
+public class StatisticsHandler : ReceivingHandler<ClearStatisticsMessage>;
+public class MarkingResultHandler : ReceivingHandler<MarkingResultMessage>;
 public class LoadingSensorHandler : ReceivingHandler<LoadingSensorMessage>;
 public class AxisHomeHandler : ReceivingHandler<AxisHomeMessage>;
 public class ClearAlarmHandler : ReceivingHandler<ClearAlarmMessage>;
