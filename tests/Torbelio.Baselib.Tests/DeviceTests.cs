@@ -5,6 +5,7 @@ using Torbelio.Baselib.Enums.Optics;
 using Torbelio.Baselib.Enums.System;
 using Torbelio.Baselib.Extensions.Hik;
 using Torbelio.Baselib.Extensions.Optics;
+using Torbelio.Baselib.Model.Devices;
 using Torbelio.Baselib.Model.Motion;
 using MotionAxisState = Torbelio.Baselib.Enums.Motion.AxisState;
 using StateAxisState = Torbelio.Baselib.Enums.State.AxisState;
@@ -74,5 +75,27 @@ public class DeviceTests
         Assert.False(MotionAxisState.Canceled.CanTransitionTo(null!));
         Assert.True(StateAxisState.Completed.CanTransitionTo(StateAxisState.Running));
         Assert.False(StateAxisState.Idle.CanTransitionTo(StateAxisState.Completed));
+        Assert.True(MotionAxisState.Running.CanTransitionTo(MotionAxisState.Canceled));
+        Assert.True(StateAxisState.Paused.CanTransitionTo(StateAxisState.Canceled));
+    }
+
+    [Fact]
+    public void Devices_clone_with_every_field()
+    {
+        DeviceBase[] devices = [new CameraDeviceBase { Gain = 3 }, new LensDeviceBase { FocalLength = 16 }, new CameraDevice(), new LensDevice()];
+        foreach (var device in devices)
+        {
+            device.Dimensions = (1, 2, 3);
+            device.RatedVoltage = 24;
+            device.Power = 5;
+            device.TemperatureRange = (0, 40);
+            device.HumidityRange = (10, 90);
+            var copy = device.Clone();
+            Assert.Equal(device.GetType(), copy.GetType());
+            Assert.Equal(((1.0, 2.0, 3.0), 24, 5, (0.0, 40.0), (10.0, 90.0)),
+                (copy.Dimensions, copy.RatedVoltage, copy.Power, copy.TemperatureRange, copy.HumidityRange));
+        }
+        Assert.Equal((3.0, 24), (((CameraDeviceBase)devices[0]).Clone().Gain, ((CameraDeviceBase)devices[0]).Clone().RatedVoltage));
+        Assert.Equal((16.0, 24), (((LensDeviceBase)devices[1]).Clone().FocalLength, ((LensDeviceBase)devices[1]).Clone().RatedVoltage));
     }
 }

@@ -31,6 +31,21 @@ public class EnumTests
         Assert.Same(first.First(), BaseEnum.OfValue<HikReturnCode>(first.Key));
     }
 
+    private class Mode(string code, string desc) : BaseEnum<Mode>(code, desc), CanParseValue<Mode>
+    {
+        public static readonly Mode Manual = new("Manual", "手动");
+        public static readonly Mode Auto = new("Auto", "自动");
+        public static Mode? ToEnumMember(string value) => value == "2" ? Auto : value == "1" ? Manual : null;
+    }
+
+    [Fact]
+    public void Parsed_values_find_their_own_member()
+    {
+        Assert.Same(Mode.Auto, Mode.FindMemberByStr("2"));
+        Assert.Same(Mode.Manual, Mode.FindMemberByCode("1"));
+        Assert.Null(Mode.FindMemberByStr("3"));
+    }
+
     private class Holder
     {
         public UserStatus Status { get; set; } = UserStatus.Enabled;

@@ -95,6 +95,9 @@ public class HostAndUtilityTests
         ConsoleHelper.Warning($"warn {tag}");
         ConsoleHelper.Error($"error {tag}");
         Logger.Warning($"nested {tag}", callerFile: "/home/u/src/work/src/Torbelio.Baselib/Logs/A.cs");
+        var ran = false;
+        Logger.Debug($"hidden {tag}", action: () => ran = true, callerFile: "/home/u/src/Torbelio.Baselib/Logs/A.cs");
+        Assert.True(ran);
         Log.CloseAndFlush();
         Logger.Init(new LoggerSettings());
 

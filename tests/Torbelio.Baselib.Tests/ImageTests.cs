@@ -112,6 +112,8 @@ public class ImageTests
         var data = ImageUtils.GetBitmapData(bitmap, out var pixelType, out var width, out var height);
         Assert.Equal((PixelType.Bgra8Packed, 3, 2), (pixelType, width, height));
         Assert.Equal(new byte[] { 0, 255, 0, 255 }, data[4..8]);
+        using (var frame = ((WriteableBitmap)bitmap).Lock()) System.Runtime.InteropServices.Marshal.WriteByte(frame.Address, 9);
+        Assert.Equal(new Vec4b(0, 0, 255, 255), bitmapMat.At<Vec4b>(0, 0));
 
         Assert.Equal(Avalonia.Platform.PixelFormats.Rgb24, PixelType.Rgb8Packed.ToPixelFormat());
         Assert.Same(PixelType.Bgra8Packed, ((AvaloniaPixelFormat?)Avalonia.Platform.PixelFormats.Bgra8888).ToPixelType());
@@ -267,12 +269,14 @@ public class ImageTests
         Assert.Equal(new Rectangle(0, 0, 199, 99), info.TransformBack(-10, 0, 150, 150));
         Assert.Equal(100, info.OutputSize);
 
-        var stretched = image.Letterbox(64, keepAspectRatio: false);
-        Assert.Equal((64, 64), (stretched.Image!.Width, stretched.Image.Height));
+        var stretched = image.Letterbox(100, keepAspectRatio: false);
+        Assert.Equal((100, 100), (stretched.Image!.Width, stretched.Image.Height));
+        Assert.Equal(new Rectangle(20, 10, 40, 20), stretched.TransformBack(10, 10, 30, 30));
 
         var calc = LetterboxInfo.Calculate(200, 100, 100, true);
         Assert.Equal((0.5f, 0, 25), (calc.Scale, calc.PadLeft, calc.PadTop));
         Assert.Equal(0.5f, LetterboxInfo.Calculate(200, 100, 100, false).Scale);
+        Assert.Equal(new Rectangle(20, 10, 40, 20), LetterboxInfo.Calculate(200, 100, 100, false).TransformBack(10, 10, 30, 30));
         Assert.Throws<ArgumentException>(() => image.Letterbox(0));
     }
 

@@ -70,9 +70,10 @@ public class InspectionTests
         Assert.True(new List<Detection> { Det(DefectType.Dot, 0, 0, 1, 1), Det(DefectType.Dot, 2, 2, 1, 1) }.IsSameType(DefectType.Dot));
         Assert.False(new List<Detection> { Det(DefectType.Dot, 0, 0, 1, 1), Det(DefectType.Crack, 0, 0, 1, 1) }.IsSameType(DefectType.Dot));
         Assert.Same(DefectType.Crack, DefectType.OfYolo(Det(DefectType.Crack, 0, 0, 1, 1)));
-        Assert.Same(DefectType.Dot, DefectType.OfClassId(AiModelType.AlisSingleDetectFront, 0));
+        Assert.Same(DefectType.Dot, DefectType.OfClassId(AiModelType.AlisSingleDetectFront, 2));
+        Assert.Same(DefectType.Coating, DefectType.OfClassId(AiModelType.AlisModuleDetectFront, 12));
         Assert.Same(DefectType.Empty, DefectType.OfClassId(AiModelType.CircleCutBack, 1));
-        Assert.Same(DefectType.Unknown, DefectType.OfClassId(AiModelType.AlisModuleDetectBack, 11));
+        Assert.Same(DefectType.Unknown, DefectType.OfClassId(AiModelType.AlisModuleDetectBack, 13));
         Assert.Same(DefectType.Unknown, DefectType.OfClassId(AiModelType.TrayTemplateInfo, 0));
 
         var pair = Result(Det(DefectType.Circle, 0, 0, 30, 40), Det(DefectType.Circle, 0, 0, 10, 10));
@@ -216,6 +217,9 @@ public class InspectionTests
         Assert.True(tray.IsCompleted(2));
         Assert.False(tray.IsCompleted(3));
         Assert.Same(InspectStatus.Ng, tray[1].Status);
+        foreach (var _ in tray)
+            tray.AppendResult(Result(), 3, "TR", tray.Count, SurfaceType.Front, TimeSpan.Zero);
+        Assert.Equal(4, tray.Count);
         var trayCopy = tray.Clone();
         trayCopy[1].BackDefects.Clear();
         Assert.Single(tray[1].BackDefects);

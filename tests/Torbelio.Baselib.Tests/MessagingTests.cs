@@ -70,6 +70,30 @@ public class RecipeRequestHandler : IRequestHandler<SetCurrentRecipeRequest, Com
         Task.FromResult(new CommonResponse<object>(true, "set", "done") { RequestId = "" });
 }
 
+// A request handler that fails: the sender times out and the process goes on.
+public class FailingTemplateSizeHandler : IRequestHandler<CalculateTemplateSizeRequest, CommonResponse<object>>
+{
+    public async Task<CommonResponse<object>> Handle(CalculateTemplateSizeRequest request)
+    {
+        await Task.Yield();
+        throw new InvalidOperationException("sizing failed");
+    }
+}
+
+// Handlers that no message type can be subscribed for; the others must still be.
+public class AnyMessageHandler<T> : IMessageHandler<T> where T : MessageBase
+{
+    public void Handle(T message) { }
+}
+
+public class TextHandler : IMessageHandler<string>
+{
+    public void Handle(string message) { }
+}
+
+public interface ICounterService;
+public class CounterService : IMessageService, ICounterService;
+
 public class MessagingTests
 {
     private sealed class ListSink : ILogEventSink
@@ -99,6 +123,7 @@ public class MessagingTests
     public async Task Send_numbers_stamps_and_delivers_to_every_handler()
     {
         using var provider = Wire();
+        Assert.Same(provider.GetRequiredService<CounterService>(), provider.GetRequiredService<ICounterService>());
         var sync = Handler<StatisticsHandler>(provider, typeof(IMessageHandler<ClearStatisticsMessage>));
         var async = Handler<AsyncStatisticsHandler>(provider, typeof(IAsyncMessageHandler<ClearStatisticsMessage>));
 
@@ -195,8 +220,10 @@ public class MessagingTests
         Assert.True(response.Success);
         Assert.Equal("set", response.Data);
 
-        await Assert.ThrowsAsync<TimeoutException>(() =>
-            RequestDispatcher.Current.Send<CalculateTemplateSizeRequest, CommonResponse<object>>(new CalculateTemplateSizeRequest(), 100));
+        // Sent from a pool thread, as a service would: the failing handler must not end the process.
+        await Assert.ThrowsAsync<TimeoutException>(() => Task.Run(() =>
+            RequestDispatcher.Current.Send<CalculateTemplateSizeRequest, CommonResponse<object>>(new CalculateTemplateSizeRequest(), 100)));
+        await Task.Delay(100);
     }
 
     private sealed class Image(uint width, uint height) : IImageBase

@@ -5,6 +5,7 @@ using Torbelio.Baselib.Optics.Analysis;
 using Torbelio.Baselib.Utils.Optics;
 using Aggregator = Torbelio.Baselib.Optics.Aggregator.ImageMetricsAggregator;
 using UtilsAggregator = Torbelio.Baselib.Utils.Optics.ImageMetricsAggregator;
+using MetricsAggregator = Torbelio.Baselib.ImageMetricses.ImageMetricsAggregator;
 using UtilsAnalyzer = Torbelio.Baselib.Utils.Optics.ImageQualityAnalyzer;
 using MetricsAnalyzer = Torbelio.Baselib.ImageMetricses.ImageQualityAnalyzer;
 using ImageQualityAnalyzer = Torbelio.Baselib.Optics.Analysis.ImageQualityAnalyzer;
@@ -95,6 +96,8 @@ public class OpticsTests
         var trimmed = Aggregator.Aggregate(seven, 1, 2)!;
         Assert.Equal((3, 30, 0), (trimmed.OverallScore, trimmed.MeanGray, trimmed.ClipRatio));
         Assert.Equal(30, UtilsAggregator.Aggregate(seven, 1, 2).MeanGray);
+        Assert.Equal(3, MetricsAggregator.Aggregate(seven, 1).OverallScore);
+        Assert.Equal(5, MetricsAggregator.Aggregate([new() { OverallScore = 5 }], 1).OverallScore);
         Assert.Equal(2, UtilsAggregator.SelectOptimalExposure([new() { OverallScore = 96, ExposureTime = 2 },
             new() { OverallScore = 100, ExposureTime = 3 }, new() { OverallScore = 90, ExposureTime = 1 }])!.ExposureTime);
 

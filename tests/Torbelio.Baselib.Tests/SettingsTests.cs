@@ -76,6 +76,35 @@ public class SettingsTests
     }
 
     [Fact]
+    public void Clones_leave_the_original_untouched()
+    {
+        var common = new CommonSettings(_paths);
+        common.Users["amy"] = new User { Username = "amy", PasswordHash = "h" };
+        var copy = common.Clone();
+        copy.App.Name = "copy";
+        copy.Tray.Rows = 3;
+        copy.System.WorkstationCount = 1;
+        copy.Logger.LogLevels["A"] = LogEventLevel.Error;
+        copy.Users["amy"].PasswordHash = "changed";
+        Assert.Equal(("", 12, 4, 0, "h"), (common.App.Name, common.Tray.Rows, common.System.WorkstationCount,
+            common.Logger.LogLevels.Count, common.Users["amy"].PasswordHash));
+
+        var axis = new AxisPointSettings { Homing = new() { HomeIoName = ["IN1"] } };
+        var axisCopy = axis.Clone();
+        axisCopy.Limit.LimitPositive = 99;
+        axisCopy.Velocity.MaxVelocity = 99;
+        axisCopy.Homing.HomeIoName[0] = "IN2";
+        Assert.Equal((400.0, 1000.0, "IN1"), (axis.Limit.LimitPositive, axis.Velocity.MaxVelocity, axis.Homing.HomeIoName[0]));
+
+        var point = new AxisPoint { Homing = new() { HomeIoName = ["IN1"] } };
+        var pointCopy = point.Clone();
+        pointCopy.Limit.LimitPositive = 99;
+        pointCopy.Velocity.MaxVelocity = 99;
+        pointCopy.Homing.HomeIoName[0] = "IN2";
+        Assert.Equal((400.0, 1000.0, "IN1"), (point.Limit.LimitPositive, point.Velocity.MaxVelocity, point.Homing.HomeIoName[0]));
+    }
+
+    [Fact]
     public void Reset_password_stores_the_hash_and_saves()
     {
         var settings = new CommonSettings(_paths);
@@ -139,9 +168,10 @@ public class SettingsTests
         camera.Validate();
         Assert.Equal(2000, camera.HeartbeatTimeout);
         Assert.Equal(3, camera.MaxOpenTime);
-        Assert.Throws<InvalidOperationException>(new CameraParameterSettings { Model = "M" }.Validate);
-        Assert.Throws<InvalidOperationException>(new CameraParameterSettings { Model = "M", GainMax = 10, ExposureTimeOffset = 300 }.Validate);
-        new CameraSettings { Model = "M", GainMax = 10 }.Validate();
+        new CameraParameterSettings { Model = "M" }.Validate();
+        Assert.Throws<InvalidOperationException>(new CameraParameterSettings { Model = "M", GainNominal = 10 }.Validate);
+        Assert.Throws<InvalidOperationException>(new CameraParameterSettings { Model = "M", ExposureTimeOffset = 300 }.Validate);
+        new CameraSettings { Model = "M" }.Validate();
 
         var velocity = new AxisVelocity { MaxVelocity = 100, AutoRunVelocity = 300, Acceleration = 0 };
         velocity.Validate();
@@ -183,5 +213,7 @@ public class SettingsTests
         Assert.Same(NozzleType.Fine, BaseEnum.OfCode<NozzleType>("Fine"));
         Assert.Same(BaseStateTrigger.StopAxis, BaseEnum.OfCode<BaseStateTrigger>("StopAxis"));
         Assert.Same(BaseStateTrigger.Error, BaseEnum.OfCode<BaseStateTrigger>("Error"));
+        Assert.Same(Torbelio.Baselib.Enums.Motion.HomingMode.MoveToZero, BaseEnum.OfCode<Torbelio.Baselib.Enums.Motion.HomingMode>("MoveToZero"));
+        Assert.Same(Torbelio.Baselib.Enums.Motion.HomingMode.OriginSensor, BaseEnum.OfCode<Torbelio.Baselib.Enums.Motion.HomingMode>("OriginSensor"));
     }
 }

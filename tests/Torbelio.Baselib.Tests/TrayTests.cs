@@ -91,10 +91,11 @@ public class TrayTests
         var settings = new TraySettings(template);
         Assert.Equal((3, 2, 11.0, 48.0), (settings.Rows, settings.Columns, settings.EdgeThicknessY, settings.InnerHeight));
         var defaultTemplate = settings.GetDefaultTemplate();
-        Assert.Equal((6, 6, 10.0), (defaultTemplate.SlotCount, defaultTemplate.ValidSlotCount, defaultTemplate.PitchX));
+        Assert.Equal((6, 6, 10.0, "M1"), (defaultTemplate.SlotCount, defaultTemplate.ValidSlotCount, defaultTemplate.PitchX, defaultTemplate.Model));
         var defaultTray = settings.GetDefaultTray(4);
-        Assert.Equal((4, 6), (defaultTray.WorkstationId, defaultTray.WorkpieceCount));
-        Assert.Equal(6, new Torbelio.Baselib.Config.TraySettings(template).GetDefaultTray(1).WorkpieceCount);
+        Assert.Equal((4, 6, "M1"), (defaultTray.WorkstationId, defaultTray.WorkpieceCount, defaultTray.Model));
+        var otherTray = new Torbelio.Baselib.Config.TraySettings(template).GetDefaultTray(1);
+        Assert.Equal((6, "M1"), (otherTray.WorkpieceCount, otherTray.Model));
         Assert.Equal(12, new TraySettings(new TrayTemplate { Rows = 0 }).Rows);
     }
 
@@ -108,10 +109,11 @@ public class TrayTests
         Assert.Equal(("TM1", 10.0), (info.Name, info.OffsetY));
         Assert.Throws<ArgumentException>(() => template.ToTemplateInfo(-1));
 
-        var measured = new TemplateInfo(3, 2, 160, 200, 400, 0.05);
-        Assert.Equal((8, 10, 20), (measured.DiameterMm, measured.PitchXMm, measured.PitchYMm), new ToleranceComparer());
+        var measured = new TemplateInfo(3, 3, 160, 200, 300, 0.05);
+        Assert.Equal((8, 10, 15), (measured.DiameterMm, measured.PitchXMm, measured.PitchYMm), new ToleranceComparer());
         Assert.True(measured.Check());
         Assert.False(new TemplateInfo().Check());
+        Assert.False(new TemplateInfo(0, 3, 160, 200, 300, 0.05).Check());
         Assert.Null(new TemplateInfo().Name);
         var copy = measured.Clone();
         copy.UnitPixelSize = 1;

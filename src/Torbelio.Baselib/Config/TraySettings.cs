@@ -167,10 +167,11 @@ public class TraySettings : ICloneable
     /// <returns>默认模板</returns>
     public TrayTemplate GetDefaultTemplate()
     {
-        // EdgeThickness and Model are not copied into the template. Those values are left to
-        // TrayTemplate.
+        // Model is copied into the template; TrayTemplate derives its edge thicknesses from the
+        // outer and inner sizes.
         var template = new TrayTemplate()
         {
+            Model = Model,
             Rows = Rows,
             Columns = Columns,
             PitchX = PitchX,

@@ -21,38 +21,51 @@ namespace Torbelio.Baselib.Converter
             where TPixel : unmanaged, IPixel<TPixel>
         {
             // The guarded and unguarded cases for each format do the same thing. Every path loads
-            // the pixels in the source layout and clones them to TPixel, so any TPixel works.
+            // the pixels in the source layout, clones them to TPixel and disposes the loaded
+            // image, so any TPixel works.
             switch (pixelType.Code)
             {
                 case "PixelType_Gvsp_Mono8" when typeof(TPixel) == typeof(L8):
-                    var grayImage = Image.LoadPixelData<L8>(imageBytes, width, height);
+                {
+                    using var grayImage = Image.LoadPixelData<L8>(imageBytes, width, height);
                     if (grayImage is null) throw new InvalidOperationException("加载 Mono8 图像失败");
                     return grayImage.CloneAs<TPixel>();
+                }
 
                 case "PixelType_Gvsp_Mono8":
-                    var l8Image = Image.LoadPixelData<L8>(imageBytes, width, height);
+                {
+                    using var l8Image = Image.LoadPixelData<L8>(imageBytes, width, height);
                     if (l8Image is null) throw new InvalidOperationException("加载 Gray 图像失败");
                     return l8Image.CloneAs<TPixel>();
+                }
 
                 case "PixelType_Gvsp_RGB8_Packed" when typeof(TPixel) == typeof(Rgb24):
-                    var rgb24Image = Image.LoadPixelData<Rgb24>(imageBytes, width, height);
+                {
+                    using var rgb24Image = Image.LoadPixelData<Rgb24>(imageBytes, width, height);
                     if (rgb24Image is null) throw new InvalidOperationException("加载 RGB 图像失败");
                     return rgb24Image.CloneAs<TPixel>();
+                }
 
                 case "PixelType_Gvsp_RGB8_Packed":
-                    var rgbImage = Image.LoadPixelData<Rgb24>(imageBytes, width, height);
+                {
+                    using var rgbImage = Image.LoadPixelData<Rgb24>(imageBytes, width, height);
                     if (rgbImage is null) throw new InvalidOperationException("加载 RGB 图像失败");
                     return rgbImage.CloneAs<TPixel>();
+                }
 
                 case "PixelType_Gvsp_BGRA8_Packed" when typeof(TPixel) == typeof(Bgra32):
-                    var bgraImage = Image.LoadPixelData<Bgra32>(imageBytes, width, height);
+                {
+                    using var bgraImage = Image.LoadPixelData<Bgra32>(imageBytes, width, height);
                     if (bgraImage is null) throw new InvalidOperationException("加载 BGRA 图像失败");
                     return bgraImage.CloneAs<TPixel>();
+                }
 
                 case "PixelType_Gvsp_BGRA8_Packed":
-                    var bgra32Image = Image.LoadPixelData<Bgra32>(imageBytes, width, height);
+                {
+                    using var bgra32Image = Image.LoadPixelData<Bgra32>(imageBytes, width, height);
                     if (bgra32Image is null) throw new InvalidOperationException("加载 BGRA 图像失败");
                     return bgra32Image.CloneAs<TPixel>();
+                }
 
                 default:
                     // The only formats supported are Mono8, RGB8 and BGRA8. Any other code throws

@@ -15,7 +15,7 @@ namespace Torbelio.Baselib.Converter
             int height = mat.Height;
 
             // 保证连续内存
-            Mat cont = new();
+            using Mat cont = new();
             // CvtColor always writes a newly allocated continuous Mat, which makes the pointer
             // copy valid even when the input is a non-continuous ROI. Inputs with one channel are
             // treated as grey and all others as BGR.

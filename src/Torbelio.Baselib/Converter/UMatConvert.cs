@@ -17,7 +17,7 @@ namespace Torbelio.Baselib.Converter
             using var mat = umat.GetMat(AccessFlag.READ); // 只读访问
 
             // 保证连续内存
-            var cont = new Mat();
+            using var cont = new Mat();
             // The conversion produces a continuous RGB buffer. The length computed below relies on
             // that.
             Cv2.CvtColor(mat, cont, mat.Channels() == 1 ? ColorConversionCodes.GRAY2RGB : ColorConversionCodes.BGR2RGB);

@@ -22,12 +22,12 @@ public static class ImageMetricsAggregator
         var valid = samples
             .OrderBy(m => m.OverallScore)
             .Skip(samples.Count / 10)
-            .Take(samples.Count * 8 / 10)
+            .Take(samples.Count - samples.Count / 10 * 2)
             .ToList();
 
-        // Samples are sorted by OverallScore, the lowest tenth is dropped and the next eight
-        // tenths are kept. With 20 samples that skips 2 and keeps 16. Fewer than 2 samples keeps
-        // all of them, and an empty list makes Average throw.
+        // Samples are sorted by OverallScore and the lowest and highest tenth are dropped. With 20
+        // samples that skips 2 and keeps 16. Fewer than 10 samples keeps all of them, and an
+        // empty list makes Average throw.
         return new ImageMetrics
         {
             ExposureTime = exposureTime,

@@ -136,8 +136,9 @@ public class LogConfigurator
         );
 
 
-        // Log.Logger is replaced without disposing the bootstrap logger, which still holds its
-        // async file sink.
+        // The bootstrap logger is flushed and disposed first, so its async file sink lets go of
+        // bootstrap.log before Log.Logger is replaced.
+        Log.CloseAndFlush();
         Log.Logger = config.CreateLogger();
 
         // 初始化 Logger

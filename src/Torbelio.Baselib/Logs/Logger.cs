@@ -17,47 +17,47 @@ public static class Logger
         _settings = settings;
     }
 
-    // ✅ 先执行日志写入，再执行业务逻辑
+    // ✅ 先执行日志写入，再执行业务逻辑（日志被级别过滤时业务逻辑照常执行）
     public static void Information(string message, string subModule = "", Action action = null,
         [CallerFilePath] string callerFile = "")
     {
-        if (Write(Serilog.Events.LogEventLevel.Information, $"ℹ️ {message}", subModule, callerFile) && action != null)
-            action();
+        Write(Serilog.Events.LogEventLevel.Information, $"ℹ️ {message}", subModule, callerFile);
+        action?.Invoke();
     }
 
     public static void Debug(string message, string subModule = "", Action action = null,
         [CallerFilePath] string callerFile = "")
     {
-        if (Write(Serilog.Events.LogEventLevel.Debug, $"🐞 {message}", subModule, callerFile) && action != null)
-            action();
+        Write(Serilog.Events.LogEventLevel.Debug, $"🐞 {message}", subModule, callerFile);
+        action?.Invoke();
     }
 
     public static void Warning(string message, string subModule = "", Action action = null,
         [CallerFilePath] string callerFile = "")
     {
-        if (Write(Serilog.Events.LogEventLevel.Warning, $"⚠️ {message}", subModule, callerFile) && action != null)
-            action();
+        Write(Serilog.Events.LogEventLevel.Warning, $"⚠️ {message}", subModule, callerFile);
+        action?.Invoke();
     }
 
     public static void Error(string message, string subModule = "", Action action = null,
         [CallerFilePath] string callerFile = "")
     {
-        if (Write(Serilog.Events.LogEventLevel.Error, $"❌ {message}", subModule, callerFile) && action != null)
-            action();
+        Write(Serilog.Events.LogEventLevel.Error, $"❌ {message}", subModule, callerFile);
+        action?.Invoke();
     }
 
     public static void Error(Exception ex, string message, string subModule = "", Action action = null,
         [CallerFilePath] string callerFile = "")
     {
-        if (WriteException(Serilog.Events.LogEventLevel.Error, ex, message, subModule, callerFile) && action != null)
-            action();
+        WriteException(Serilog.Events.LogEventLevel.Error, ex, message, subModule, callerFile);
+        action?.Invoke();
     }
 
     public static void Fatal(string message, string subModule = "", Action action = null,
         [CallerFilePath] string callerFile = "")
     {
-        if (Write(Serilog.Events.LogEventLevel.Fatal, $"🔥 {message}", subModule, callerFile) && action != null)
-            action();
+        Write(Serilog.Events.LogEventLevel.Fatal, $"🔥 {message}", subModule, callerFile);
+        action?.Invoke();
     }
 
     /// <summary>

@@ -77,17 +77,21 @@ namespace Torbelio.Baselib.Config.Common
         /// <returns></returns>
         public CommonSettings Clone()
         {
-            // App, Tray, System and Logger are shared by reference with the original. Users gets a
-            // new dictionary, but the User objects in it are the same ones, so a password change
-            // on either copy shows in both.
+            // App, Tray, System, Logger and every User are copied, so editing the clone (a password
+            // change included) leaves the original as it was.
             return new CommonSettings(PathManager)
             {
-                App = App,
-                Tray = Tray,
-                System = System,
-                Logger = Logger,
+                App = App.Clone(),
+                Tray = Tray.Clone(),
+                System = System.Clone(),
+                Logger = new Logs.LoggerSettings
+                {
+                    ConsoleLogging = Logger.ConsoleLogging,
+                    LogLevel = Logger.LogLevel,
+                    LogLevels = new Dictionary<string, Serilog.Events.LogEventLevel>(Logger.LogLevels)
+                },
                 //Users是Dictionary<string, User>
-                Users = Users.ToDictionary(x => x.Key, x => x.Value)
+                Users = Users.ToDictionary(x => x.Key, x => x.Value.Clone())
             };
         }
     }

@@ -193,13 +193,14 @@ public class TraySettings : ICloneable
     }
 
     /// <summary>
-    /// Builds a template with regenerated slots from the current settings. Model, EdgeThicknessX
-    /// and EdgeThicknessY are not copied into it.
+    /// Builds a template with regenerated slots from the current settings, Model included;
+    /// TrayTemplate derives EdgeThicknessX and EdgeThicknessY from its sizes.
     /// </summary>
     public TrayTemplate GetDefaultTemplate()
     {
         var template = new TrayTemplate
         {
+            Model = Model,
             Rows = Rows,
             Columns = Columns,
             PitchX = PitchX,

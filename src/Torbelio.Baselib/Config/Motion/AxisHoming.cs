@@ -29,8 +29,8 @@ public class AxisHoming
     public string[] TargetIoName { get; set; } = [];
 
     /// <summary>
-    /// The enum and double fields are copied by value. HomeIoName and TargetIoName are assigned by
-    /// reference, so the copy and the original hold the same arrays.
+    /// The enum and double fields are copied by value, and HomeIoName and TargetIoName into new
+    /// arrays, so the copy and the original share nothing.
     /// </summary>
     public AxisHoming Clone()
     {
@@ -42,8 +42,8 @@ public class AxisHoming
             TargetPosition = TargetPosition,
             HomeOffset = HomeOffset,
             HasMustHome = HasMustHome,
-            HomeIoName = HomeIoName,
-            TargetIoName = TargetIoName
+            HomeIoName = [.. HomeIoName],
+            TargetIoName = [.. TargetIoName]
         };
     }
 }

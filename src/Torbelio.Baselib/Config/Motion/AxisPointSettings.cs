@@ -30,9 +30,9 @@ public class AxisPointSettings
     /// <returns>返回克隆的新对象实例</returns>
     public AxisPointSettings Clone()
     {
-        // MemberwiseClone copies the reference fields, so Limit, Velocity and Homing still point
-        // at the original's objects. Only Info is replaced below.
-        var clone = (AxisPointSettings)MemberwiseClone();
+        // Limit, Velocity and Homing are copied here and Info below, so the clone shares no
+        // object with the original.
+        var clone = new AxisPointSettings { Limit = Limit.Clone(), Velocity = Velocity.Clone(), Homing = Homing.Clone() };
 
         // 深拷贝引用类型
         clone.Info = Info.Clone();

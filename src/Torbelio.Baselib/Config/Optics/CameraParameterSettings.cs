@@ -62,10 +62,10 @@ namespace Torbelio.Baselib.Config.Optics
         public double PowerConsumption { get; set; } = 9.7;
 
         /// <summary>获取或设置 最大增益（dB）</summary>
-        public double GainMax { get; set; } = 5;
+        public double GainMax { get; set; } = 9;
 
         /// <summary>获取或设置 推荐采集增益（db）</summary>
-        public double GainNominal { get; set; } = 9;
+        public double GainNominal { get; set; } = 5;
 
         /// <summary>获取或设置 最大曝光时间 （μs）</summary>
         public long ExposureTimeMax { get; set; } = 2000000;
@@ -400,8 +400,6 @@ namespace Torbelio.Baselib.Config.Optics
                 throw new InvalidOperationException("增益不能为负数");
             }
 
-            // With the shipped defaults, GainNominal 9 exceeds GainMax 5, so a default instance
-            // fails here.
             if (GainNominal > GainMax)
             {
                 throw new InvalidOperationException("推荐增益不能超过最大增益");

@@ -99,12 +99,12 @@ public class CameraSettings
     /// <summary>
     /// 支持的最大增益（单位dB）
     /// </summary>
-    public double GainMax { get; set; } = 5;
+    public double GainMax { get; set; } = 9;
 
     /// <summary>
     /// 建议增益（单位dB）
     /// </summary>
-    public double GainNominal { get; set; } = 9;
+    public double GainNominal { get; set; } = 5;
 
     /// <summary>
     /// 支持的最大曝光时间（单位us）

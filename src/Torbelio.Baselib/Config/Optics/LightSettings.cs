@@ -48,6 +48,7 @@ public class LightSettings
         return new LightSettings
         {
             SourceType = SourceType,
+            LightSns = LightSns?.ToList(),
             Wavelength = Wavelength,
             FormFactor = FormFactor,
             Power = Power,

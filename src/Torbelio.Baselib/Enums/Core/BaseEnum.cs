@@ -48,8 +48,9 @@ public abstract class BaseEnum<T> : BaseEnum where T : BaseEnum<T>
                     new[] { typeof(string) }
                 );
 
-                var result = (bool?)parseMethod!.Invoke(null, [code]);
-                return result != null;
+                // Only the member that the parse method returns for this code matches.
+                var result = parseMethod!.Invoke(null, [code]);
+                return ReferenceEquals(result, m);
             });
 
         return res;

@@ -114,13 +114,12 @@ public class DefectType(string code, string desc, int value,Color markerColor) :
         else if (modelType == AiModelType.AlisSingleDetectFront || modelType == AiModelType.AlisSingleDetectBack ||
                  modelType == AiModelType.AlisModuleDetectFront || modelType == AiModelType.AlisModuleDetectBack)
         {
-            // Defect models are shifted by 2, so class 0 gives Dot (value 2) and class 10 gives
-            // Coating (value 12). Because of this shift, these models cannot produce Circle or
-            // Empty.
-            res = OfValue<DefectType>(classId + 2);
+            // Defect models use the class IDs listed above as the enum value too, so class 2 gives
+            // Dot and class 12 gives Coating.
+            res = OfValue<DefectType>(classId);
         }
-        // A class ID with no matching value falls back to Unknown. For example, defect class 11
-        // maps to value 13, which no type holds.
+        // A class ID with no matching value falls back to Unknown. For example, defect class 13
+        // has no type.
         return res ?? Unknown;
     }
 

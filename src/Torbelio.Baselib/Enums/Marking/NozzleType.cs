@@ -26,7 +26,7 @@ public class NozzleType : BaseEnum
     public static readonly NozzleType Fine = new("Fine", "精细喷头");
     public static readonly NozzleType HighFlow = new("HighFlow", "大流量喷头");
     public static readonly NozzleType HighSpeed = new("HighSpeed", " 高速喷头");
-    public static readonly NozzleType Uv = new("UV ", "精细喷头");
+    public static readonly NozzleType Uv = new("UV", "精细喷头");
     public static readonly NozzleType MicroValve = new("MicroValve", "微阀喷头");
     public static readonly NozzleType Thermal = new("Thermal", "热发泡喷头");
     public static readonly NozzleType Piezo = new("Piezo", "压电喷头");

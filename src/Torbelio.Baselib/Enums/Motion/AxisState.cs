@@ -25,8 +25,8 @@ namespace Torbelio.Baselib.Enums.Motion
         private static readonly Dictionary<AxisState, HashSet<AxisState>> ValidTransitions = new()
         {
             { Idle, new HashSet<AxisState>{ Running, Paused } },
-            { Running, new HashSet<AxisState>{ Running, Paused, Idle, Completed } },
-            { Paused, new HashSet<AxisState>{ Resuming, Idle } },
+            { Running, new HashSet<AxisState>{ Running, Paused, Idle, Completed, Canceled } },
+            { Paused, new HashSet<AxisState>{ Resuming, Idle, Canceled } },
             { Resuming, new HashSet<AxisState>{ Running, Paused } },
             { Completed, new HashSet<AxisState>{ Idle, Running } },
             { Canceled, new HashSet<AxisState>{ Idle } }

@@ -19,8 +19,8 @@ public class HomingMode : BaseEnum
         OriginSensor
     ];
 
-    public static readonly HomingMode MoveToZero = new("MoveToZero ", "直接运动到坐标0");
-    public static readonly HomingMode OriginSensor = new("OriginSensor ", "原点开关回零");
+    public static readonly HomingMode MoveToZero = new("MoveToZero", "直接运动到坐标0");
+    public static readonly HomingMode OriginSensor = new("OriginSensor", "原点开关回零");
     public static readonly HomingMode EncoderZ = new("EncoderZ", "编码器Z相回零");
     public static readonly HomingMode OriginWithIndex = new("OriginWithIndex", "原点开关和编码器Z相组合回零");
     public static readonly HomingMode LimitSwitch = new("LimitSwitch", "限位开关回零");

@@ -16,7 +16,7 @@ public class CapturePurpose(string code, string desc) : BaseEnum(code, desc)
     /// <summary>
     /// 托盘模板参数提取用途 
     /// </summary>
-    public static readonly CapturePurpose TemplateExtract = new("TemplateBrowse", "托盘模板参数提取");
+    public static readonly CapturePurpose TemplateExtract = new("TemplateExtract", "托盘模板参数提取");
 
     /// <summary>
     /// 托盘模板光学检测

@@ -24,8 +24,8 @@ public class AxisState : BaseEnum
     private static readonly Dictionary<AxisState, HashSet<AxisState>> ValidTransitions = new()
     {
         [Idle] = [Running, Paused],
-        [Running] = [Running, Paused, Idle, Completed], // 允许重启
-        [Paused] = [Resuming, Idle],
+        [Running] = [Running, Paused, Idle, Completed, Canceled], // 允许重启
+        [Paused] = [Resuming, Idle, Canceled],
         [Resuming] = [Running, Paused],
         [Completed] = [Idle, Running], // 允许从 Completed 开始新动作
         [Canceled] = [Idle]

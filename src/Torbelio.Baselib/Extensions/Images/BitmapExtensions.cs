@@ -17,11 +17,11 @@ public static class BitmapExtensions
         if (bitmap is not WriteableBitmap writableBitmap)
             throw new InvalidOperationException("Bitmap is not of type WriteableBitmap");
         using var buffer = writableBitmap.Lock();
-        // The Mat wraps the locked buffer without copying and assumes 4 bytes per pixel. The lock
-        // is released on return while the Mat still points at that memory.
-        var       mat    = Mat.FromPixelData(buffer.Size.Height, buffer.Size.Width, MatType.CV_8UC4, buffer.Address,
+        // The Mat wraps the locked buffer and assumes 4 bytes per pixel; a copy is returned while
+        // the lock is still held, so the result owns its pixels.
+        using var mat    = Mat.FromPixelData(buffer.Size.Height, buffer.Size.Width, MatType.CV_8UC4, buffer.Address,
             buffer.RowBytes);
-        return mat;
+        return mat.Clone();
     }
 
     /// <summary>
@@ -48,9 +48,9 @@ public static class BitmapExtensions
     {
         if (bitmap is WriteableBitmap writableBitmap)
         {
-            var mat = writableBitmap.ToMat();
+            using var mat = writableBitmap.ToMat();
             // Assumes the channel order is BGRA.
-            var mono = mat.CvtColor(ColorConversionCodes.BGRA2GRAY);
+            using var mono = mat.CvtColor(ColorConversionCodes.BGRA2GRAY);
             // Returns an empty array if the data cannot be read out.
             return mono.GetArray(out byte[] byteArray) ? byteArray : [];
 

@@ -197,7 +197,9 @@ namespace Torbelio.Baselib.Extensions.Images
                 Image = resizedImage,
                 OriginalWidth = image.Width,
                 OriginalHeight = image.Height,
-                Scale = scale,
+                // A stretched image is scaled on each axis by its own factor.
+                Scale = keepAspectRatio ? scale : (float)targetSize / image.Width,
+                ScaleY = keepAspectRatio ? scale : (float)targetSize / image.Height,
                 PadLeft = padLeft,
                 PadTop = padTop
             };

@@ -34,7 +34,10 @@ namespace Torbelio.Baselib.Extensions.Images
 
             // Avalonia expects BGRA, so OpenCV's BGR(A) order needs no channel swap here, only an
             // added alpha.
-            return bytes.ToWriteableBitmap(bgra.Cols, bgra.Rows);
+            var bitmap = bytes.ToWriteableBitmap(bgra.Cols, bgra.Rows);
+            // The converted copy is released here; the caller's Mat is left alone.
+            if (!ReferenceEquals(bgra, mat)) bgra.Dispose();
+            return bitmap;
         }
 
         /// <summary>

@@ -41,8 +41,9 @@ public static class MessageRegistrator
                 {
                     // Every interface the class implements maps to it, including IMessageService
                     // and unrelated ones. With TryAdd, the first class found wins a shared
-                    // interface.
-                    var interfaceDescriptor = new ServiceDescriptor(@interface, classType, lifetime);
+                    // interface. The interface resolves through the class's own registration, so a
+                    // singleton is one instance whichever type it is resolved by.
+                    var interfaceDescriptor = new ServiceDescriptor(@interface, sp => sp.GetRequiredService(classType), lifetime);
                     services.TryAdd(interfaceDescriptor);
                 }
             }
@@ -62,8 +63,9 @@ public static class MessageRegistrator
         // twice.
         foreach (var assembly in assemblies)
         {
+            // Open generic classes cannot be built for one message type, so they are skipped.
             var types = assembly.GetTypes()
-                .Where(t => t is { IsClass: true, IsAbstract: false });
+                .Where(t => t is { IsClass: true, IsAbstract: false, ContainsGenericParameters: false });
 
             foreach (var impl in types)
             {
@@ -78,17 +80,22 @@ public static class MessageRegistrator
                         generic != typeof(IRequestHandler<,>))
                         continue;
 
-                    // Any lifetime other than Singleton or Scoped falls back to Transient.
+                    // Any lifetime other than Singleton or Scoped falls back to Transient. Each handler
+                    // interface resolves through the class's own registration, so a class that
+                    // handles several messages is one instance per lifetime, not one per interface.
                     switch (lifetime)
                     {
                         case ServiceLifetime.Singleton:
-                            services.AddSingleton(inter, impl);
+                            services.TryAddSingleton(impl);
+                            services.AddSingleton(inter, sp => sp.GetRequiredService(impl));
                             break;
                         case ServiceLifetime.Scoped:
-                            services.AddScoped(inter, impl);
+                            services.TryAddScoped(impl);
+                            services.AddScoped(inter, sp => sp.GetRequiredService(impl));
                             break;
                         default:
-                            services.AddTransient(inter, impl);
+                            services.TryAddTransient(impl);
+                            services.AddTransient(inter, sp => sp.GetRequiredService(impl));
                             break;
                     }
                 }

@@ -171,6 +171,11 @@ public class CameraDevice : DeviceBase, Camera.IBaseDeviceInfo
             LensMount = this.LensMount,
             FormFactor = this.FormFactor,
             Weight = this.Weight,
+            Dimensions = this.Dimensions,
+            RatedVoltage = this.RatedVoltage,
+            Power = this.Power,
+            TemperatureRange = this.TemperatureRange,
+            HumidityRange = this.HumidityRange,
             PowerConsumption = this.PowerConsumption,
             Brand = this.Brand,
 

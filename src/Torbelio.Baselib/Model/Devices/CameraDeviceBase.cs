@@ -145,7 +145,7 @@ public class CameraDeviceBase : DeviceBase
     public CameraBrand Brand { get; set; } = CameraBrand.Hikrobot;
 
     /// <inheritdoc />
-    public new CameraDeviceBase Clone() =>
+    public override CameraDeviceBase Clone() =>
         new()
         {
             // 基类属性
@@ -179,6 +179,11 @@ public class CameraDeviceBase : DeviceBase
             FormFactor = FormFactor,
             // 物理属性
             Weight = Weight,
+            Dimensions = Dimensions,
+            RatedVoltage = RatedVoltage,
+            Power = Power,
+            TemperatureRange = TemperatureRange,
+            HumidityRange = HumidityRange,
             PowerConsumption = PowerConsumption,
             // 其他工业相机属性
             Brand = Brand,

@@ -88,7 +88,12 @@ public class LensDevice : DeviceBase
             LensType = this.LensType,
             MaxSensorSizeInch = this.MaxSensorSizeInch,
             FormFactor = this.FormFactor,
-            Weight = this.Weight
+            Weight = this.Weight,
+            Dimensions = this.Dimensions,
+            RatedVoltage = this.RatedVoltage,
+            Power = this.Power,
+            TemperatureRange = this.TemperatureRange,
+            HumidityRange = this.HumidityRange
         };
     }
 }

@@ -81,7 +81,7 @@ public class LensDeviceBase : DeviceBase
     public string FormFactor { get; set; } = string.Empty;
 
     /// <inheritdoc />
-    public new LensDeviceBase Clone() =>
+    public override LensDeviceBase Clone() =>
         new()
         {
             Name = Name,
@@ -101,5 +101,10 @@ public class LensDeviceBase : DeviceBase
             MaxSensorSizeInch = MaxSensorSizeInch,
             FormFactor = FormFactor,
             Weight = Weight,
+            Dimensions = Dimensions,
+            RatedVoltage = RatedVoltage,
+            Power = Power,
+            TemperatureRange = TemperatureRange,
+            HumidityRange = HumidityRange,
         };
 }

@@ -48,8 +48,7 @@ public class Defect : IEquatable<Defect>
         }
 
         // Equality uses an exact match on Bounds and ImageSize and a tolerance on Confidence.
-        // GetHashCode hashes the raw Confidence, so two defects can be equal but hash differently
-        // when their confidences differ by less than 1e-10.
+        // GetHashCode leaves Confidence out, so defects that are equal always hash alike.
         return Type == other.Type &&
                Bounds == other.Bounds &&
                ImageSize == other.ImageSize &&
@@ -82,5 +81,5 @@ public class Defect : IEquatable<Defect>
     public override bool Equals(object? obj) => Equals(obj as Defect);
 
     /// <inheritdoc/>
-    public override int GetHashCode() => HashCode.Combine(Type, Bounds, ImageSize, Confidence, Description);
+    public override int GetHashCode() => HashCode.Combine(Type, Bounds, ImageSize, Description);
 }

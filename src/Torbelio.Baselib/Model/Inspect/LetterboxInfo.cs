@@ -9,6 +9,11 @@ public readonly struct LetterboxInfo
     public int OriginalWidth { get; init; }
     public int OriginalHeight { get; init; }
     public float Scale { get; init; }
+    private readonly float? _scaleY;
+    /// <summary>
+    /// Vertical scale; equals Scale unless a stretched resize scaled the two axes differently.
+    /// </summary>
+    public float ScaleY { get => _scaleY ?? Scale; init => _scaleY = value; }
     public int PadLeft { get; init; }
     public int PadTop { get; init; }
     /// <summary>
@@ -27,8 +32,8 @@ public readonly struct LetterboxInfo
         var w = origW ?? OriginalWidth;
         var h = origH ?? OriginalHeight;
 
-        // Boxes come in network input coordinates; padding is taken off first, then the scale
-        // undone. Example: x1 150 with pad 140 and scale 0.64 gives 15.625.
+        // Boxes come in network input coordinates; padding is taken off first, then each axis's
+        // scale undone. Example: x1 150 with pad 140 and scale 0.64 gives 15.625.
         Span<float> c =
         [
             x1 - PadLeft,
@@ -40,9 +45,9 @@ public readonly struct LetterboxInfo
         Span<float> p =
         [
             c[0] / Scale,
-            c[1] / Scale,
+            c[1] / ScaleY,
             c[2] / Scale,
-            c[3] / Scale
+            c[3] / ScaleY
         ];
 
         // 4. Clamp to image bounds
@@ -73,14 +78,15 @@ public readonly struct LetterboxInfo
     {
         if (!keepAspectRatio)
         {
-            // 普通 resize（不保持比例）
-            float scaleOnly = (float)dstSize / Math.Max(srcW, srcH);
+            // 普通 resize（不保持比例）：每个轴各自缩放
+            float scaleOnly = (float)dstSize / srcW;
             return new LetterboxInfo
             {
                 Image = null,
                 OriginalWidth = srcW,
                 OriginalHeight = srcH,
                 Scale = scaleOnly,
+                ScaleY = (float)dstSize / srcH,
                 PadLeft = 0,
                 PadTop = 0
             };

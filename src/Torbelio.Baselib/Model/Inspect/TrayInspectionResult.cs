@@ -51,9 +51,9 @@ public class TrayInspectionResult : IEnumerable<InspectionResult>
     {
         using (_syncLock.EnterScope())
         {
-            // The lock is released on return, so enumerating while another thread adds results can
-            // throw.
-            return _results.Values.GetEnumerator();
+            // A snapshot taken under the lock is enumerated, so results added or cleared meanwhile
+            // do not disturb it.
+            return _results.Values.ToList().GetEnumerator();
         }
     }
 

@@ -53,8 +53,7 @@ public class AxisHoming
     /// <returns>回零配置副本</returns>
     public AxisHoming Clone()
     {
-        // The two arrays are shared by reference, so changing an element in the clone also changes
-        // the source.
+        // The two arrays are copied, so changing an element in the clone leaves the source as is.
         var clone = new AxisHoming
         {
             Mode = Mode,
@@ -63,8 +62,8 @@ public class AxisHoming
             TargetPosition = TargetPosition,
             HomeOffset = HomeOffset,
             HasMustHome = HasMustHome,
-            HomeIoName = HomeIoName,
-            TargetIoName = TargetIoName
+            HomeIoName = [.. HomeIoName],
+            TargetIoName = [.. TargetIoName]
         };
 
         return clone;

@@ -31,9 +31,9 @@ public class AxisPoint
     /// <returns>轴点参数副本。</returns>
     public AxisPoint Clone()
     {
-        // Only Info is copied anew. Limit, Velocity and Homing remain shared with the source, so
-        // edits to them through the clone also affect the original.
-        AxisPoint clone = (AxisPoint)MemberwiseClone();
+        // Info, Limit, Velocity and Homing are all copied anew, so edits through the clone leave
+        // the original as it was.
+        AxisPoint clone = new AxisPoint { Limit = Limit.Clone(), Velocity = Velocity.Clone(), Homing = Homing.Clone() };
         clone.Info = Info.Clone();
         return clone;
     }

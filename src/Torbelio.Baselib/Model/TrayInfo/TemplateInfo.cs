@@ -181,15 +181,15 @@ namespace Torbelio.Baselib.Model.TrayInfo
         }
 
         /// <summary>
-        /// Returns true as soon as any single group of conditions holds, because the groups are
-        /// joined with ||; a template with only one value in range passes.
+        /// Returns true only when every group of conditions holds: pitches, diameter, rows and
+        /// columns must all be in range.
         /// </summary>
         public bool Check()
         {
-            return PitchXMm > 0 && PitchXMm < 20 ||
-                   PitchYMm > 0 && PitchYMm < 20 ||
-                   DiameterMm > 0 && DiameterMm < 20 ||
-                   Rows > 2 && Rows < 20 ||
+            return PitchXMm > 0 && PitchXMm < 20 &&
+                   PitchYMm > 0 && PitchYMm < 20 &&
+                   DiameterMm > 0 && DiameterMm < 20 &&
+                   Rows > 2 && Rows < 20 &&
                    Columns > 2 && Columns < 20;
         }
 

@@ -25,4 +25,9 @@ public class User
     }
 
     public UserStatus Status { get; set; } = UserStatus.Enabled;
+
+    /// <summary>
+    /// 克隆用户（所有字段均为值或不可变引用）
+    /// </summary>
+    public User Clone() => (User)MemberwiseClone();
 }

@@ -35,7 +35,7 @@ public static class ImageFileUtils
                 throw new ArgumentException($"图像长度({imageBytes.Length})必须匹配宽*高*每像素字节数({length})",
                     nameof(imageBytes));
 
-            var bitmap = pixelType.Code switch
+            using var bitmap = pixelType.Code switch
             {
                 "PixelType_Gvsp_Mono8" => (Image)imageBytes.ToImage<L8>(pixelType, width, height),
                 "PixelType_Gvsp_RGB8_Packed" => imageBytes.ToImage<Rgb24>(pixelType, width, height),

@@ -14,11 +14,10 @@ public static class NormalizeUtils
         try
         {
             using var gray = new Mat();
-            // Four-channel input is copied as is, so GaussianBlur and HoughCircles would see
-            // colour data; only 3-channel is converted.
-            if (src.Channels() == 3)
+            // Three- and four-channel input is converted to grey; single-channel input is copied.
+            if (src.Channels() is 3 or 4)
             {
-                Cv2.CvtColor(src, gray, ColorConversionCodes.BGR2GRAY);
+                Cv2.CvtColor(src, gray, src.Channels() == 3 ? ColorConversionCodes.BGR2GRAY : ColorConversionCodes.BGRA2GRAY);
             }
             else
             {

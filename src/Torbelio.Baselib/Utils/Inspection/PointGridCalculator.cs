@@ -47,10 +47,9 @@ public class PointGridCalculator
 
         // Col 数量，排除点数最多和最少的行后取最大点数（避免边界变形带来的偏差）
         int colCount = 0;
-        // Needs at least minPointsInRow rows, not only three, before dropping the largest and
-        // smallest; with exactly two rows left after removal... the guard keeps Max from running
-        // on an empty list when minPointsInRow is at least 3.
-        if (validRows.Count >= minPointsInRow)
+        // Needs at least three rows, and at least minPointsInRow, before dropping the largest and
+        // smallest, so Max never runs on an empty list.
+        if (validRows.Count >= Math.Max(3, minPointsInRow))
         {
             // 分别获取规模最大和最小的行
             var maxRow = validRows.OrderByDescending(row => row.Count).First();
@@ -107,9 +106,9 @@ public class PointGridCalculator
 
         // 在列模式下，计算行数
         int rowCount = 0;
-        // The guard reuses minPointsInColumn as the minimum number of columns; it must stay at 3
-        // or more so Max never sees an empty list.
-        if (validCols.Count >= minPointsInColumn)
+        // The guard needs at least three columns, and at least minPointsInColumn, so Max never
+        // sees an empty list.
+        if (validCols.Count >= Math.Max(3, minPointsInColumn))
         {
             var maxCol = validCols.OrderByDescending(col => col.Count).First();
             var minCol = validCols.OrderBy(col => col.Count).First();

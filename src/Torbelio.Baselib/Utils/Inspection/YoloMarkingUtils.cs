@@ -29,11 +29,11 @@ public static class YoloMarkingUtils
         bool showConfidence = true,
         float? lineThickness = null)
     {
-        var image = imageBytes.ToImage<Rgb24>(pixelType, width, height);
         var actualLineWidth = lineThickness ?? Math.Max(1.5f, Math.Min(width, height) / 400f);
         var fontSize = Math.Max(16, Math.Min(width, height) / 40f);
-        // Throws if this font is not installed on the machine.
+        // Throws if this font is not installed on the machine, before any image is made.
         Font font = SystemFonts.Get("Microsoft YaHei").CreateFont(fontSize, FontStyle.Bold);
+        var image = imageBytes.ToImage<Rgb24>(pixelType, width, height);
         var textOptions = GetTextOptions(font);
         foreach (var detection in detections)
         {

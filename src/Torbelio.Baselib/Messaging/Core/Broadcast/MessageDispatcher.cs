@@ -56,6 +56,11 @@ public class MessageDispatcher
                 {
                     return assembly.GetTypes();
                 }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    // The types that did load are still scanned.
+                    return ex.Types.OfType<Type>().ToArray();
+                }
                 catch
                 {
                     // A failing assembly is logged and skipped. The others are still scanned.
@@ -71,6 +76,9 @@ public class MessageDispatcher
             .Where(i => i.IsGenericType &&
                         handlerInterfaceTypes.Contains(i.GetGenericTypeDefinition()))
             .Select(i => i.GetGenericArguments()[0])
+            // Open generic handlers and handlers of types that are no MessageBase cannot be
+            // registered; they are skipped so the other message types still are.
+            .Where(t => !t.ContainsGenericParameters && typeof(MessageBase).IsAssignableFrom(t))
             .Distinct();
 
         foreach (var messageType in messageTypes)

@@ -39,12 +39,20 @@ public class RequestDispatcher
                     typeof(IRequestHandler<TRequest, TResponse>)) is
                 IRequestHandler<TRequest, TResponse> handler)
             {
-                // Async void lambda: an exception from the handler is not caught here.
-                var response = await handler.Handle(request);
-                // The handler need not copy the id itself. It is overwritten so the waiting Send
-                // can match the reply.
-                response.RequestId = request.RequestId;
-                MessageBus.Current.SendMessage(response);
+                // Async void lambda: a handler's exception is caught and logged here, so it cannot
+                // bring the process down; the sender then times out.
+                try
+                {
+                    var response = await handler.Handle(request);
+                    // The handler need not copy the id itself. It is overwritten so the waiting Send
+                    // can match the reply.
+                    response.RequestId = request.RequestId;
+                    MessageBus.Current.SendMessage(response);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, $"[RequestDispatcher] {handler.GetType().Name} failed on {typeof(TRequest).Name}");
+                }
             }
             else
             {
@@ -98,9 +106,14 @@ public class RequestDispatcher
                 {
                     return a.GetTypes();
                 }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    // The types that did load are still scanned.
+                    return ex.Types.OfType<Type>().ToArray();
+                }
                 catch
                 {
-                    // Assemblies whose types cannot be loaded are skipped silently.
+                    // Other assemblies whose types cannot be read are skipped silently.
                     return Array.Empty<Type>();
                 }
             })
