@@ -96,11 +96,11 @@ public sealed class PixelType : BaseEnum<PixelType>
         if (Code.StartsWith("PixelType_Gvsp_Mono") || Code.StartsWith("PixelType_Gvsp_HB_Mono"))
         {
             // Packed Mono codes were already rejected above, so only unpacked Mono reaches here.
-            // Mono1p, Mono2p, Mono4p and Mono8_Signed all carry 1 byte, so they map to CV_8UC1.
+            // Mono1p, Mono2p and Mono4p carry 1 byte, so they map to CV_8UC1; Mono8_Signed maps to CV_8SC1.
             // Mono10, Mono12, Mono14 and Mono16 carry 2 bytes and map to CV_16UC1.
             return BytesPerPixel switch
             {
-                1 => (1, MatType.CV_8UC1),
+                1 => (1, Code.EndsWith("_Signed") ? MatType.CV_8SC1 : MatType.CV_8UC1),
                 2 => (1, MatType.CV_16UC1),
                 4 => (1, MatType.CV_32FC1),
                 _ => throw new NotSupportedException(
@@ -123,10 +123,10 @@ public sealed class PixelType : BaseEnum<PixelType>
             };
         }
 
-        // 拒绝 YUV422 / YUYV / UYVY（这些需要 conversion），因为不能直接构造 Mat
-        if (Code.Contains("YUV422") || Code.Contains("YUYV") || Code.Contains("UYVY"))
+        // 拒绝 YUV422 / YUYV / UYVY 及 4:2:2 / 4:1:1 的 YUV、YCBCR（这些需要 conversion），因为不能直接构造 Mat
+        if (Code.Contains("YUV422") || Code.Contains("YUYV") || Code.Contains("UYVY") || Code.Contains("422") || Code.Contains("411"))
             throw new NotSupportedException(
-                $"PixelType {Code} (YUV422 / YUYV / UYVY) requires explicit conversion to BGR.");
+                $"PixelType {Code} (YUV422 / YUYV / UYVY / 4:2:2 / 4:1:1) requires explicit conversion to BGR.");
 
         // 根据代码语义检测通道数（优先于 BytesPerPixel 推断）
         bool hasAlpha = Code.Contains("RGBA") || Code.Contains("RGBA8") || Code.Contains("RGBA8") || Code.Contains("Rgba");
@@ -169,8 +169,9 @@ public sealed class PixelType : BaseEnum<PixelType>
         // 支持 Coord3D 格式（根据 BytesPerPixel 选择通道数）
         if (Code.StartsWith("PixelType_Gvsp_Coord3D") || Code.StartsWith("PixelType_Gvsp_COORD3D"))
         {
-            // Coord3D data is taken as 4-byte float components, one channel per 4 bytes. Planar
-            // Coord3D codes were already rejected.
+            // Coord3D data is taken as 4-byte components, one channel per 4 bytes: float for the
+            // 32f codes, 32-bit signed integer for the integer 32 codes. Planar Coord3D codes were
+            // already rejected.
             if (BytesPerPixel % 4 == 0)
             {
                 // For example, ABC32f has 12 bytes, giving 3 channels and CV_32FC3.
@@ -180,8 +181,9 @@ public sealed class PixelType : BaseEnum<PixelType>
                     throw new NotSupportedException(
                         $"Coord3D BytesPerPixel={BytesPerPixel} maps to unsupported channel count {channels}");
                 // The 8-byte codes such as AC32f and AB32 give 2 channels, which MatTypeFor does
-                // not accept, so they throw there.
-                return (channels, MatTypeFor(channels, 4));
+                // not accept, so they throw there. ABC32, A32 and C32 hold integers.
+                var matType = MatTypeFor(channels, 4);
+                return (channels, Code.Contains("32") && !Code.Contains("32f") ? MatType.CV_32SC(channels) : matType);
             }
 
             // ABC16 at 6 bytes and C16 at 2 bytes are not multiples of 4, so they end here.
@@ -218,9 +220,8 @@ public sealed class PixelType : BaseEnum<PixelType>
             }
         }
 
-        // Any code left over is treated as single-channel by size alone. For example,
-        // YUV411_Packed and the 1-byte YCBCR codes give CV_8UC1, and the 2-byte YCBCR422 codes
-        // give CV_16UC1. YUV444_Packed at 3 bytes and Undefined at 0 throw.
+        // Any code left over is treated as single-channel by size alone. For example, the 1-byte
+        // 4:4:4 YCBCR codes give CV_8UC1. YUV444_Packed at 3 bytes and Undefined at 0 throw.
         switch (BytesPerPixel)
         {
             case 1:
