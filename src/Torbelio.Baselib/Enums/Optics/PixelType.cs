@@ -124,7 +124,7 @@ public sealed class PixelType : BaseEnum<PixelType>
         }
 
         // 拒绝 YUV422 / YUYV / UYVY 及 4:2:2 / 4:1:1 的 YUV、YCBCR（这些需要 conversion），因为不能直接构造 Mat
-        if (Code.Contains("YUV422") || Code.Contains("YUYV") || Code.Contains("UYVY") || Code.Contains("422") || Code.Contains("411"))
+        if (Code.Contains("422") || Code.Contains("411") || Code.Contains("YUYV") || Code.Contains("UYVY"))
             throw new NotSupportedException(
                 $"PixelType {Code} (YUV422 / YUYV / UYVY / 4:2:2 / 4:1:1) requires explicit conversion to BGR.");
 
