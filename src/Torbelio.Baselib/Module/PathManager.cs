@@ -203,8 +203,7 @@ public class PathManager
     /// <returns>返回生成的快照文件的完整路径</returns>
     public string GenerateSnapshotPath(int cameraId)
     {
-        var dir = _snapshotRoot;
-        var directory = Path.Combine(dir, $"CAM{cameraId}", DateTime.Now.ToString("yyyyMMdd"));
+        var directory = Path.Combine(_snapshotRoot, $"CAM{cameraId}", DateTime.Now.ToString("yyyyMMdd"));
         if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
         {
             Directory.CreateDirectory(directory);

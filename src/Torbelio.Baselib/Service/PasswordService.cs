@@ -24,7 +24,7 @@ public class PasswordService
 
     public ResetPasswordResult Reset(string username, string creator, string creatorPassword, string newPassword)
     {
-        if (!_users.TryGetValue(username, out var user)) 
+        if (!_users.TryGetValue(username, out _)) 
             return ResetPasswordResult.UserNotFound(username);
 
         string creatorHash = "";

@@ -12,7 +12,7 @@ public class ExposureAnalyzer(double targetMean = 120) : IMetricScorer
     {
         // Relative error is capped at 1, so a mean of 0 or 240 against target 120 scores zero;
         // targetMean 0 divides by zero.
-        var meanScore = 1 - Math.Min(Math.Abs(m.MeanGray - ep) / ep, 1);
+        var meanScore = 1 - Math.Min(Math.Abs(m.MeanGray - _targetMean) / _targetMean, 1);
         // Clipping is penalised fivefold: a ClipRatio of 0.2 or more scores zero.
         var clipScore = Math.Clamp(1 - m.ClipRatio * 5, 0, 1);
         // An SNR of 30 or more earns the full share.
@@ -21,5 +21,5 @@ public class ExposureAnalyzer(double targetMean = 120) : IMetricScorer
         return (0.5 * meanScore) + (0.3 * clipScore) + (0.2 * snrScore);
     }
 
-    private readonly double ep = targetMean;
+    private readonly double _targetMean = targetMean;
 }

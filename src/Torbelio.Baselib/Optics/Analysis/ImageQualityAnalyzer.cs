@@ -129,16 +129,16 @@ public class ImageQualityAnalyzer
         // An empty image gives a total of 0, and the division below then yields NaN rather than
         // throwing.
         int total = gray.Rows * gray.Cols;
-        using var ge250 = new Mat();
-        Cv2.Compare(gray, new Scalar(250), ge250, CmpTypes.GE);
-        int c1 = Cv2.CountNonZero(ge250);
+        using var highMask = new Mat();
+        Cv2.Compare(gray, new Scalar(250), highMask, CmpTypes.GE);
+        int highCount = Cv2.CountNonZero(highMask);
 
-        using var le5 = new Mat();
-        Cv2.Compare(gray, new Scalar(5), le5, CmpTypes.LE);
-        int c2 = Cv2.CountNonZero(le5);
+        using var lowMask = new Mat();
+        Cv2.Compare(gray, new Scalar(5), lowMask, CmpTypes.LE);
+        int lowCount = Cv2.CountNonZero(lowMask);
         // Only a pixel that is both >= 250 and <= 5 could be counted twice, which cannot happen,
         // so the ratio stays within [0, 1].
-        return (double)(c1 + c2) / total;
+        return (double)(highCount + lowCount) / total;
     }
 
     /// <summary>
@@ -304,17 +304,17 @@ public class ImageQualityAnalyzer
     private static double ComputeOverallScore(double sharp, double contrast, double exposure, double snr, double edge, NormalizeParams p)
     {
         // Exposure already lies on 0–100, so dividing by 100 maps it onto 0–1.
-        double Track(double x) => x / 100d; // 任意数值转为 0–1 的柔性因子
-        var snA = Track(exposure);
+        double ToFraction(double x) => x / 100d; // 任意数值转为 0–1 的柔性因子
+        var exposureFactor = ToFraction(exposure);
         // The damping factor ranges from 0.5 at zero exposure to 1 at full exposure. It halves the
         // detail terms in the worst case.
-        double slight = 0.5 + 0.5 * snA;
-        // The weights sum to 1. For example, with an exposure of 58.5, slight is 0.7925, and the
-        // exposure term alone contributes 0.2925 before scaling.
-        double overall = 0.50 * snA +
-                         0.20 * TanhNormalize(sharp, p.SharpnessK) * slight +
-                         0.15 * TanhNormalize(contrast, p.ContrastK) * slight +
-                         0.10 * TanhNormalize(edge, p.EdgeK) * slight +
+        double detailDamping = 0.5 + 0.5 * exposureFactor;
+        // The weights sum to 1. For example, with an exposure of 58.5, detailDamping is 0.7925, and
+        // the exposure term alone contributes 0.2925 before scaling.
+        double overall = 0.50 * exposureFactor +
+                         0.20 * TanhNormalize(sharp, p.SharpnessK) * detailDamping +
+                         0.15 * TanhNormalize(contrast, p.ContrastK) * detailDamping +
+                         0.10 * TanhNormalize(edge, p.EdgeK) * detailDamping +
                          0.05 * TanhNormalize(snr, p.SnrK);
         // Scaling by 100 and rounding to 4 decimals matches the format of the exposure score.
         overall *= 100;
