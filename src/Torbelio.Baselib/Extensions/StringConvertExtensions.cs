@@ -5,7 +5,7 @@ namespace Torbelio.Baselib.Extensions;
 
 public static partial class StringConvertExtensions
 {
-    private static readonly Regex HexRegex = MyRegex();
+    private static readonly Regex HexRegex = HexNumberRegex();
 
     /// <summary>
     /// Bad input never throws; it gives defaultValue instead.
@@ -143,5 +143,5 @@ public static partial class StringConvertExtensions
     /// "0X1F" fails the check and falls back to decimal parsing.
     /// </summary>
     [GeneratedRegex("^(0x[0-9a-fA-F]+|[0-9a-fA-F]*[a-fA-F][0-9a-fA-F]*)$", RegexOptions.Compiled)]
-    private static partial Regex MyRegex();
+    private static partial Regex HexNumberRegex();
 }

@@ -111,12 +111,12 @@ public class ImageQualityAnalyzer
     // ----------------------------------------------------
     private static double ComputeExposureScore(Mat gray)
     {
-        double meanInList = Cv2.Mean(gray).Val0;
+        double meanGray = Cv2.Mean(gray).Val0;
 
         // ① 亮度靠近 50% 灰度
-        double brightScore =
-            Math.Abs(meanInList - 120.0) / 120.0;
-        double midScore = 1.0 - brightScore;
+        double brightnessError =
+            Math.Abs(meanGray - 120.0) / 120.0;
+        double midScore = 1.0 - brightnessError;
         midScore = Math.Clamp(midScore, 0.0, 1.0);
 
         // ② 过曝 / 欠曝惩罚（非常关键）
@@ -137,9 +137,8 @@ public class ImageQualityAnalyzer
         var penalty = 1.0 - Math.Min(ratio * 5.0, 1.0);
 
         // ④ 亮度分布宽度（亮度范围越宽，得分越高）
-        double std;
         Cv2.MeanStdDev(gray, out _, out var stdScalar);
-        std = stdScalar[0];
+        double std = stdScalar[0];
 
         // A grey-level standard deviation of 70 or more gives a full spread score, and 35 gives
         // 0.5.

@@ -20,16 +20,16 @@ namespace Torbelio.Baselib.Extensions.Ai
         /// 将单个 YOLO Detection 结果转换为自定义 Defect 对象
         /// 进行类型匹配和几何信息转换
         /// </summary>
-        public static Defect ToDefect(this Detection defection, Size imageSize)
+        public static Defect ToDefect(this Detection detection, Size imageSize)
         {
             // A class id with no matching DefectType falls back to Unknown instead of yielding
             // null.
             return new Defect
             {
-                Type = (BaseEnum.OfValue<DefectType>(defection.Name.Id)) ?? DefectType.Unknown,
-                Bounds = defection.Bounds,
+                Type = (BaseEnum.OfValue<DefectType>(detection.Name.Id)) ?? DefectType.Unknown,
+                Bounds = detection.Bounds,
                 ImageSize = imageSize,
-                Confidence = defection.Confidence
+                Confidence = detection.Confidence
             };
         }
 

@@ -52,8 +52,8 @@ public static class ImageCutUtils
         if (bounds.Left < 0 || bounds.Top < 0 || bounds.Right > width || bounds.Bottom > height)
             throw new ArgumentException("Bounds is out of image region.");
 
-        var centerX = bounds.Left;
-        var centerY = bounds.Top;
+        var left = bounds.Left;
+        var top = bounds.Top;
         var cropWidth = bounds.Width;
         var cropHeight = bounds.Height;
 
@@ -68,17 +68,17 @@ public static class ImageCutUtils
 
         // Example: a 1920-wide RGB8 frame has a source stride of 5760 bytes; a 100-wide crop has
         // 300.
-        var width1 = width * bytesPerPixel; // 源行跨度(字节)
-        var cropWidth1 = cropWidth * bytesPerPixel; // 目标行跨度(字节)
-        var cropped = new byte[cropWidth1 * cropHeight];
+        var srcStride = width * bytesPerPixel; // 源行跨度(字节)
+        var dstStride = cropWidth * bytesPerPixel; // 目标行跨度(字节)
+        var cropped = new byte[dstStride * cropHeight];
 
         return pixelType.Code switch
         {
-            "PixelType_Gvsp_Mono8" => CropMono8(imageBytes, width1, cropWidth1, centerX, centerY, cropWidth, cropHeight,
+            "PixelType_Gvsp_Mono8" => CropMono8(imageBytes, srcStride, dstStride, left, top, cropWidth, cropHeight,
                 cropped),
-            "PixelType_Gvsp_RGB8_Packed" => CropRgb24(imageBytes, width1, cropWidth1, centerX, centerY, cropWidth,
+            "PixelType_Gvsp_RGB8_Packed" => CropRgb24(imageBytes, srcStride, dstStride, left, top, cropWidth,
                 cropHeight, cropped),
-            "PixelType_Gvsp_BGRA8_Packed" => CropBgra32(imageBytes, width1, cropWidth1, centerX, centerY, cropWidth,
+            "PixelType_Gvsp_BGRA8_Packed" => CropBgra32(imageBytes, srcStride, dstStride, left, top, cropWidth,
                 cropHeight, cropped),
             _ => throw new NotImplementedException("Pixel type " + pixelType.Desc + " not implemented")
         };

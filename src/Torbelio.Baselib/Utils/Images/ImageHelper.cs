@@ -12,16 +12,16 @@ namespace Torbelio.Baselib.Utils.Images
         /// Returns null when the buffer is shorter than the struct. Only the first
         /// Marshal.SizeOf(type) bytes are read, and any extra bytes are ignored.
         /// </summary>
-        public static object ByteToStruct(byte[] pixels, System.Type type)
+        public static object ByteToStruct(byte[] bytes, System.Type type)
         {
             int size = Marshal.SizeOf(type);
-            if (size > pixels.Length)
+            if (size > bytes.Length)
             {
                 return null;
             }
 
             nint structPtr = Marshal.AllocHGlobal(size);
-            Marshal.Copy(pixels, 0, structPtr, size);
+            Marshal.Copy(bytes, 0, structPtr, size);
             object obj = Marshal.PtrToStructure(structPtr, type);
             Marshal.FreeHGlobal(structPtr);
             return obj;
@@ -30,21 +30,21 @@ namespace Torbelio.Baselib.Utils.Images
         /// <summary>
         /// 检测是否为utf8编码
         /// </summary>
-        /// <param name="pixels">字节流</param>
+        /// <param name="bytes">字节流</param>
         /// <returns></returns>
-        public static bool IsTextUtf8(byte[] pixels)
+        public static bool IsTextUtf8(byte[] bytes)
         {
             // byteCount is the number of continuation bytes still expected in the current
             // sequence.
             int byteCount = 0;
-            bool isAnsi = true;
-            foreach (byte b in pixels)
+            bool isAscii = true;
+            foreach (byte b in bytes)
             {
                 var value = b;
                 // Any byte with the high bit set means the data is not plain ASCII.
                 if ((value & 0x80) == 0x80)
                 {
-                    isAnsi = false;
+                    isAscii = false;
                 }
 
                 if (byteCount == 0)
@@ -93,7 +93,7 @@ namespace Torbelio.Baselib.Utils.Images
 
             // Pure ASCII and empty input both return false. Only data that contains multibyte
             // sequences counts as UTF-8 here.
-            return !isAnsi;
+            return !isAscii;
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ public class CircleDetectUtils
 
         // 4. 剔除异常索引，保留标准圆
         var filteredDetection = detections
-            .Where((label, index) => !outlierIndicesBySigma.Contains(index)).ToList();
+            .Where((detection, index) => !outlierIndicesBySigma.Contains(index)).ToList();
 
         // 5. 返回新的标准检测结果
         return new YoloResult<Detection>(filteredDetection.ToArray())

@@ -12,8 +12,8 @@ public static class ImageSharpOpenCvConverter
     /// <summary>
     /// ImageSharp 转 OpenCV Mat
     /// </summary>
-    public static Mat ToMat<TRgb24>(this Image<TRgb24> image)
-        where TRgb24 : unmanaged, IPixel<TRgb24>
+    public static Mat ToMat<TPixel>(this Image<TPixel> image)
+        where TPixel : unmanaged, IPixel<TPixel>
     {
         using var ms = new MemoryStream();
         // Round-trips through PNG bytes; Color mode makes the Mat 3-channel BGR whatever the
@@ -27,13 +27,13 @@ public static class ImageSharpOpenCvConverter
     /// <summary>
     /// OpenCV Mat 转 ImageSharp Image
     /// </summary>
-    public static Image<TRgb24> ToImageSharp<TRgb24>(this Mat mat)
-        where TRgb24 : unmanaged, IPixel<TRgb24>
+    public static Image<TPixel> ToImageSharp<TPixel>(this Mat mat)
+        where TPixel : unmanaged, IPixel<TPixel>
     {
         // PNG encoding keeps pixels lossless; ImageSharp then converts to the requested pixel
         // type.
         var bytes = mat.ToBytes(".png");
         using var ms = new MemoryStream(bytes);
-        return Image.Load<TRgb24>(ms);
+        return Image.Load<TPixel>(ms);
     }
 }

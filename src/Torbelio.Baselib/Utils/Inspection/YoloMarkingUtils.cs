@@ -96,12 +96,11 @@ public static class YoloMarkingUtils
 
     private static RichTextOptions GetTextOptions(Font font)
     {
-        var textOptions = new RichTextOptions(font)
+        return new RichTextOptions(font)
             {
                 Origin = PointF.Empty,
                 WrappingLength = float.MaxValue
             };
-        return textOptions;
     }
 
     /// <summary>

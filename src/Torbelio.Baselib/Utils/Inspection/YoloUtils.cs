@@ -29,7 +29,7 @@ public class YoloUtils
     /// Letterbox fit into a square of targetSize: scale by the tighter side and centre. Example
     /// 1280x720 into 640 gives scale 0.5, size 640x360, offsets (0, 140).
     /// </summary>
-    public static (float scale, int rx, int ry) CalculateScaleAndPadding(int width, int height, int targetSize, bool keepAspectRatio)
+    public static (float scale, int padLeft, int padTop) CalculateScaleAndPadding(int width, int height, int targetSize, bool keepAspectRatio)
     {
         if (!keepAspectRatio)
             return (1f, 0, 0);
@@ -38,10 +38,10 @@ public class YoloUtils
         int newWidth = (int)Math.Round(width * scale);
         int newHeight = (int)Math.Round(height * scale);
 
-        int rx = (targetSize - newWidth) / 2;
-        int ry = (targetSize - newHeight) / 2;
+        int padLeft = (targetSize - newWidth) / 2;
+        int padTop = (targetSize - newHeight) / 2;
 
-        return (scale, rx, ry);
+        return (scale, padLeft, padTop);
     }
 
     /// <summary>
@@ -106,6 +106,6 @@ public class YoloUtils
         int areaA = a.Width * a.Height;
         int areaB = b.Width * b.Height;
         // The tiny term keeps two empty boxes from dividing by zero.
-        return (float)inter / (areaA + areaB - inter + 1e-6f);
+        return inter / (areaA + areaB - inter + 1e-6f);
     }
 }

@@ -130,14 +130,13 @@ public class ImageQualityAnalyzer
         var brightnessScore = 1.0 - distance;
         brightnessScore = Math.Clamp(brightnessScore, 0, 1);
 
-        using var dark = new Mat();
-        // Despite the names, this mask counts pixels above 250 and the next counts pixels below 5.
-        Cv2.Compare(gray, new Scalar(250), dark, CmpTypes.GT);
-        var highPixels = Cv2.CountNonZero(dark);
+        using var highMask = new Mat();
+        Cv2.Compare(gray, new Scalar(250), highMask, CmpTypes.GT);
+        var highPixels = Cv2.CountNonZero(highMask);
 
-        using var bright = new Mat();
-        Cv2.Compare(gray, new Scalar(5), bright, CmpTypes.LT);
-        var lowPixels = Cv2.CountNonZero(bright);
+        using var lowMask = new Mat();
+        Cv2.Compare(gray, new Scalar(5), lowMask, CmpTypes.LT);
+        var lowPixels = Cv2.CountNonZero(lowMask);
 
         var total = gray.Rows * gray.Cols;
         var clipRatio = (double)(highPixels + lowPixels) / total;

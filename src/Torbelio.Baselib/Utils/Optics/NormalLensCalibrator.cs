@@ -136,9 +136,7 @@ public class NormalLensCalibrator
     {
         var (pixelWidth, _) = this.GetPixelSize(objectDistance);
 
-        var lengthX = pixelLength * pixelWidth;
-
-        return lengthX;
+        return pixelLength * pixelWidth;
     }
 
     /// <summary>
@@ -148,8 +146,6 @@ public class NormalLensCalibrator
     {
         var (_, pixelHeight) = this.GetPixelSize(objectDistance);
 
-        var lengthY = pixelLength * pixelHeight;
-
-        return lengthY;
+        return pixelLength * pixelHeight;
     }
 }
