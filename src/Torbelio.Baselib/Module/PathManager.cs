@@ -210,8 +210,7 @@ public class PathManager
         }
         // Date and time come from a second DateTime.Now call, so at midnight the folder date and
         // the file date can differ.
-        var filePath =  Path.Combine(directory, $"CAM{cameraId}_{DateTime.Now.ToString("yyyyMMdd_HHmmss_ffffff")}.{_imageFormat!.Ext}");
-        return filePath;
+        return Path.Combine(directory, $"CAM{cameraId}_{DateTime.Now.ToString("yyyyMMdd_HHmmss_ffffff")}.{_imageFormat!.Ext}");
     }
     
     /// <summary>

@@ -52,12 +52,10 @@ public static class ImageMetricsAggregator
         // If every score is negative, the threshold lands above the maximum and First throws.
         var threshold = maxScore * scoreRatio;
 
-        var optimal = samples
+        return samples
             .Where(m => m.OverallScore >= threshold)
             .OrderBy(m => m.ExposureTime)
             .First();
-
-        return optimal;
     }
 
     private static ImageMetrics AggregateByTrimmedMean(IList<ImageMetrics> samples, long exposureTime, double objectDistance)
