@@ -202,9 +202,7 @@ public class TraySettings : ICloneable
     {
         // A new template is built on every call, so each returned Tray gets its own template.
         var template = GetDefaultTemplate();
-
-        var result = new Tray(template, index);
-        return result;
+        return new Tray(template, index);
     }
 
     /// <summary>

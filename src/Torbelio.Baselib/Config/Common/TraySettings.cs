@@ -230,8 +230,7 @@ public class TraySettings : ICloneable
         // Each call builds a fresh template, so trays created with different indexes do not share
         // one template instance.
         var template = GetDefaultTemplate();
-        var tray = new Tray(template, index);
-        return tray;
+        return new Tray(template, index);
     }
     /// <summary>
     ///     克隆 料盘尺寸设置

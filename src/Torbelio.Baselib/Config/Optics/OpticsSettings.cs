@@ -113,7 +113,7 @@ namespace Torbelio.Baselib.Config.Optics
         public CameraMetaData GetCameraMetaData(int cameraId)
         {
             // CaptureDate uses local time taken when this method is called.
-            var camera = new CameraMetaData
+            return new CameraMetaData
             {
                 CameraBrand = Camera.Brand.Desc,
                 CameraModel = Camera.Model,
@@ -122,7 +122,6 @@ namespace Torbelio.Baselib.Config.Optics
                 CaptureDate = DateTime.Now,
                 CameraSn = Optics.CameraSns[cameraId],
             };
-            return camera;
         }
     }
 

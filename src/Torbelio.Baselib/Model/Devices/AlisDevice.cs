@@ -20,12 +20,12 @@ public class AlisDevice : DeviceBase
     /// </summary>
     public override AlisDevice Clone()
     {
-        var c = new AlisDevice
+        var clone = new AlisDevice
         {
             DetectionAccuracy = this.DetectionAccuracy,
             Uph = this.Uph
         };
-        CopyBaseProperties(c);
-        return c;
+        CopyBaseProperties(clone);
+        return clone;
     }
 }

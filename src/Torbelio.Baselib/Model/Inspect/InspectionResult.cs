@@ -193,7 +193,7 @@ public class InspectionResult : DetectResult
 
     public InspectionResult Clone()
     {
-        var tray = new InspectionResult()
+        var clone = new InspectionResult()
         {
             Id = Id,
             WorkstationId = WorkstationId,
@@ -210,7 +210,7 @@ public class InspectionResult : DetectResult
             FrontDefects = FrontDefects.Select(d => d.Clone()).ToList(),
             BackDefects = BackDefects.Select(d => d.Clone()).ToList()
         };
-        return tray;
+        return clone;
     }
 
     public void Save(string filePath)

@@ -59,7 +59,7 @@ namespace Torbelio.Baselib.Model.TrayInfo
                 // A stored pixel value above zero wins; otherwise millimetres divided by
                 // mm-per-pixel, e.g. 4.1 mm at 0.05 gives 82 px. Returns 0 when UnitPixelSize is
                 // not positive.
-                if ((_diameterPixel > 0)) return _diameterPixel;
+                if (_diameterPixel > 0) return _diameterPixel;
                 return UnitPixelSize > 0 ? _diameterMm / UnitPixelSize : 0;
             }
             set => _diameterPixel = value;
@@ -71,7 +71,7 @@ namespace Torbelio.Baselib.Model.TrayInfo
             {
                 // A stored millimetre value above zero wins; otherwise pixels times UnitPixelSize,
                 // e.g. 82 px at 0.05 gives 4.1 mm.
-                if ((_diameterMm > 0)) return _diameterMm;
+                if (_diameterMm > 0) return _diameterMm;
                 return UnitPixelSize > 0 ? _diameterPixel * UnitPixelSize : 0;
             }
             set => _diameterMm = value;
@@ -81,7 +81,7 @@ namespace Torbelio.Baselib.Model.TrayInfo
         {
             get
             {
-                if ((_pitchXPixel > 0)) return _pitchXPixel;
+                if (_pitchXPixel > 0) return _pitchXPixel;
                 return UnitPixelSize > 0 ? _pitchXMm / UnitPixelSize : 0;
             }
             set => _pitchXPixel = value;
@@ -91,7 +91,7 @@ namespace Torbelio.Baselib.Model.TrayInfo
         {
             get
             {
-                if ((_pitchYPixel > 0)) return _pitchYPixel;
+                if (_pitchYPixel > 0) return _pitchYPixel;
                 return UnitPixelSize > 0 ? _pitchYMm / UnitPixelSize : 0;
             }
             set => _pitchYPixel = value;
@@ -101,7 +101,7 @@ namespace Torbelio.Baselib.Model.TrayInfo
         {
             get
             {
-                if ((_pitchXMm > 0)) return _pitchXMm;
+                if (_pitchXMm > 0) return _pitchXMm;
                 return UnitPixelSize > 0 ? _pitchXPixel * UnitPixelSize : 0;
             }
             set => _pitchXMm = value;
@@ -111,7 +111,7 @@ namespace Torbelio.Baselib.Model.TrayInfo
         {
             get
             {
-                if ((_pitchYMm > 0)) return _pitchYMm;
+                if (_pitchYMm > 0) return _pitchYMm;
                 return UnitPixelSize > 0 ? _pitchYPixel * UnitPixelSize : 0;
             }
             set => _pitchYMm = value;
