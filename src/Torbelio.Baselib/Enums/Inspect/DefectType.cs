@@ -132,7 +132,6 @@ public class DefectType(string code, string desc, int value,Color markerColor) :
     {
         // The detected label name is matched against the code, not the class ID. The model's label
         // text must therefore equal a code such as "Scratch".
-        var id = detection.Name.Name;
-        return OfCode<DefectType>(id);
+        return OfCode<DefectType>(detection.Name.Name);
     }
 }

@@ -129,7 +129,7 @@ public sealed class PixelType : BaseEnum<PixelType>
                 $"PixelType {Code} (YUV422 / YUYV / UYVY / 4:2:2 / 4:1:1) requires explicit conversion to BGR.");
 
         // 根据代码语义检测通道数（优先于 BytesPerPixel 推断）
-        bool hasAlpha = Code.Contains("RGBA") || Code.Contains("RGBA8") || Code.Contains("RGBA8") || Code.Contains("Rgba");
+        bool hasAlpha = Code.Contains("RGBA") || Code.Contains("RGBA8") || Code.Contains("Rgba");
         // This alpha test must be checked before the RGB/BGR tests, because "BGRA" also contains
         // "BGR" and "RGBA" also contains "RGB".
         bool hasAlphaBgra = Code.Contains("BGRA") || Code.Contains("BGRA8") || Code.Contains("Bgra");
@@ -147,7 +147,7 @@ public sealed class PixelType : BaseEnum<PixelType>
             if (BytesPerPixel == 0) throw new NotSupportedException($"BytesPerPixel is zero for {Code}");
             if (BytesPerPixel % 4 != 0)
                 throw new NotSupportedException(
-                    $"BytesPerPixel ({BytesPerPixel}) is not divisible by channels ({4}) for {Code}");
+                    $"BytesPerPixel ({BytesPerPixel}) is not divisible by channels (4) for {Code}");
             int bytesPerChannel = BytesPerPixel / 4;
             return (4, MatTypeFor(4, bytesPerChannel));
         }
@@ -161,7 +161,7 @@ public sealed class PixelType : BaseEnum<PixelType>
             // RGB565 and BGR565 carry 2 bytes, and 2 % 3 != 0, so they throw here.
             if (BytesPerPixel % 3 != 0)
                 throw new NotSupportedException(
-                    $"PixelType {Code} has BytesPerPixel={BytesPerPixel} which is not directly mappable to an interleaved {3}-channel Mat. Unpack/convert first.");
+                    $"PixelType {Code} has BytesPerPixel={BytesPerPixel} which is not directly mappable to an interleaved 3-channel Mat. Unpack/convert first.");
             int bytesPerChannel = BytesPerPixel / 3;
             return (3, MatTypeFor(3, bytesPerChannel));
         }
@@ -198,17 +198,17 @@ public sealed class PixelType : BaseEnum<PixelType>
         {
             if (hasAlpha || hasAlphaBgra)
             {
-                int b = BytesPerPixel / 4;
-                return (4, MatTypeFor(4, b));
+                int bytesPerChannel = BytesPerPixel / 4;
+                return (4, MatTypeFor(4, bytesPerChannel));
             }
 
             if (hasRgb || hasBgr)
             {
-                int b = BytesPerPixel / 3;
-                return (3, MatTypeFor(3, b));
+                int bytesPerChannel = BytesPerPixel / 3;
+                return (3, MatTypeFor(3, bytesPerChannel));
             }
 
-            if (Code.Contains("HB_Mono") || Code.Contains("HB_Mono"))
+            if (Code.Contains("HB_Mono"))
             {
                 switch (BytesPerPixel)
                 {
