@@ -40,7 +40,7 @@ public class MessageSubscriber
     private async Task HandleMessageAsync<T>(T msg) where T : MessageBase
     {
         // 同步处理（不 await）
-        var sync = Task.Run(() =>
+        var syncTask = Task.Run(() =>
         {
             try
             {
@@ -53,7 +53,7 @@ public class MessageSubscriber
         });
 
         // 异步处理（不 await 返回值，但要处理异常）
-        var async = _dispatcher.DispatchAsync(msg)
+        var asyncTask = _dispatcher.DispatchAsync(msg)
             .ContinueWith(t =>
             {
                 if (t.Exception != null)
@@ -64,6 +64,6 @@ public class MessageSubscriber
 
         // Both continuations swallow their errors, so this await does not throw for handler
         // failures.
-        await Task.WhenAll(sync, async);  // 等待两边都完成
+        await Task.WhenAll(syncTask, asyncTask);  // 等待两边都完成
     }
 }

@@ -100,11 +100,11 @@ public class RequestDispatcher
         var handlerInterfaceType = typeof(IRequestHandler<,>);
 
         var handlerTypes = AppDomain.CurrentDomain.GetAssemblies()
-            .SelectMany(a =>
+            .SelectMany(assembly =>
             {
                 try
                 {
-                    return a.GetTypes();
+                    return assembly.GetTypes();
                 }
                 catch (ReflectionTypeLoadException ex)
                 {
@@ -120,19 +120,17 @@ public class RequestDispatcher
             .Where(t => !t.IsAbstract && !t.IsInterface)
             .ToList();
 
-        var registerPairs = handlerTypes
+        var registerCalls = handlerTypes
             .Select(type => type.GetInterfaces()
                 .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == handlerInterfaceType).ToList())
             .SelectMany(handlerInterfaces => handlerInterfaces.Select(handlerInterface =>
                     handlerInterface.GetGenericArguments())
-                .Select(genericArgs => new { genericArgs, firstArg = genericArgs[0] })
-                .Select(a => new { a, secondArg = a.genericArgs[1] })
-                .Select(a => typeof(RequestDispatcher)
-                    .GetMethod(nameof(Register))!.MakeGenericMethod(a.a.firstArg, a.secondArg)));
+                .Select(genericArgs => typeof(RequestDispatcher)
+                    .GetMethod(nameof(Register))!.MakeGenericMethod(genericArgs[0], genericArgs[1])));
 
         // Two handler classes for the same pair lead to two Register calls, so requests of that
         // pair are answered twice.
-        foreach (var genericRegisterCall in registerPairs)
+        foreach (var genericRegisterCall in registerCalls)
             genericRegisterCall.Invoke(this, null);
     }
 }
