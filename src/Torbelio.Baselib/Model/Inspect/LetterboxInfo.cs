@@ -34,7 +34,7 @@ public readonly struct LetterboxInfo
 
         // Boxes come in network input coordinates; padding is taken off first, then each axis's
         // scale undone. Example: x1 150 with pad 140 and scale 0.64 gives 15.625.
-        Span<float> c =
+        Span<float> unpadded =
         [
             x1 - PadLeft,
             y1 - PadTop,
@@ -42,29 +42,29 @@ public readonly struct LetterboxInfo
             y2 - PadTop
         ];
         // 2. 反缩放
-        Span<float> p =
+        Span<float> restored =
         [
-            c[0] / Scale,
-            c[1] / ScaleY,
-            c[2] / Scale,
-            c[3] / ScaleY
+            unpadded[0] / Scale,
+            unpadded[1] / ScaleY,
+            unpadded[2] / Scale,
+            unpadded[3] / ScaleY
         ];
 
         // 4. Clamp to image bounds
-        p[0] = Math.Clamp(p[0], 0, w - 1);
+        restored[0] = Math.Clamp(restored[0], 0, w - 1);
         // Clamping to the last pixel keeps boxes that run into the padding inside the photo.
-        p[1] = Math.Clamp(p[1], 0, h - 1);
-        p[2] = Math.Clamp(p[2], 0, w - 1);
-        p[3] = Math.Clamp(p[3], 0, h - 1);
+        restored[1] = Math.Clamp(restored[1], 0, h - 1);
+        restored[2] = Math.Clamp(restored[2], 0, w - 1);
+        restored[3] = Math.Clamp(restored[3], 0, h - 1);
 
         // 5. 计算 Rectangle（四舍五入）
-        float width = Math.Max(0, p[2] - p[0]);
+        float width = Math.Max(0, restored[2] - restored[0]);
         // Negative sizes after clamping become zero-size rectangles.
-        float height = Math.Max(0, p[3] - p[1]);
+        float height = Math.Max(0, restored[3] - restored[1]);
 
         return new Rectangle(
-            (int)Math.Round(p[0]),
-            (int)Math.Round(p[1]),
+            (int)Math.Round(restored[0]),
+            (int)Math.Round(restored[1]),
             (int)Math.Round(width),
             (int)Math.Round(height)
         );
