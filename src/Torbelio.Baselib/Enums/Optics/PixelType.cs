@@ -193,7 +193,7 @@ public sealed class PixelType : BaseEnum<PixelType>
         // Float32 单独支持（通常为 4 字节/像素）
         if (Code == "PixelType_Gvsp_Float32") return (1, MatType.CV_32FC1);
 
-        // Fallback (原来的行为)
+        // Fallback
         if (Code.StartsWith("PixelType_Gvsp_HB_"))
         {
             if (hasAlpha || hasAlphaBgra)
