@@ -191,8 +191,8 @@ public class PathManager
         var now = DateTime.Now;
         // One tick is 100 ns, so ticks/10 counts microseconds, and modulo 1,000,000 keeps the
         // sub-second part.
-        var ms = (now.Ticks / 10) % 1_000_000;
-        var fileName = $"{now:yyyyMMdd_HHmmss}_{ms:D6}.{_imageFormat!.Ext}";
+        var microseconds = (now.Ticks / 10) % 1_000_000;
+        var fileName = $"{now:yyyyMMdd_HHmmss}_{microseconds:D6}.{_imageFormat!.Ext}";
         return Path.Combine(dir, fileName);
     }
 

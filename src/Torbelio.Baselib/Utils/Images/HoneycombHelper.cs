@@ -15,7 +15,7 @@ public class HoneycombHelper
     {
         if (circles.Count < 4)
             return (0, 0);
-        var cs = circles.Select(p => new Point2d(p.X, p.Y)).ToList();
+        var centers = circles.Select(p => new Point2d(p.X, p.Y)).ToList();
         double xTol = defaultPitch * Math.Max(toleranceX, 0.2);
         var minDistance = defaultPitch * 0.7;
         var maxDistance = defaultPitch * 2.8;
@@ -23,12 +23,12 @@ public class HoneycombHelper
         var xPitches = new List<double>();
         var yPitches = new List<double>();
 
-        for (var i = 0; i < cs.Count; i++)
+        for (var i = 0; i < centers.Count; i++)
         {
-            for (var j = i + 1; j < cs.Count; j++)
+            for (var j = i + 1; j < centers.Count; j++)
             {
-                var dx = Math.Abs(cs[i].X - cs[j].X);
-                var dy = Math.Abs(cs[i].Y - cs[j].Y);
+                var dx = Math.Abs(centers[i].X - centers[j].X);
+                var dy = Math.Abs(centers[i].Y - centers[j].Y);
                 var distance = Math.Sqrt(dx * dx + dy * dy);
                 var angle = (Math.Atan2(dy, dx) * 180 / Math.PI + 360) % 360;
 
