@@ -131,20 +131,18 @@ public class CameraDevice : DeviceBase, Camera.IBaseDeviceInfo
     public CameraBrand Brand { get; set; } = CameraBrand.Hikrobot;
 
     /// <summary>
-    /// Base properties are copied by hand here rather than through CopyBaseProperties, so a field
-    /// added to CameraDevice or DeviceBase must also be added to this list or clones silently lose
-    /// it.
+    /// Identity and camera fields are listed here; the shared device fields come from
+    /// CopyBaseProperties, so a field added to CameraDevice must also be added to this list.
     /// </summary>
     public override CameraDevice Clone()
     {
         // IpAddress, SubnetMask, Gateway and DataInterface are public fields, not properties, yet
         // are still copied; string values are shared references, which is harmless since strings
         // are immutable.
-        return new CameraDevice
+        var clone = new CameraDevice
         {
             SerialNumber = this.SerialNumber,
             Name = this.Name,
-            Model = this.Model,
             IsIndustrial = this.IsIndustrial,
 
             SensorWidth = this.SensorWidth,
@@ -170,12 +168,6 @@ public class CameraDevice : DeviceBase, Camera.IBaseDeviceInfo
             DataInterface = this.DataInterface,
             LensMount = this.LensMount,
             FormFactor = this.FormFactor,
-            Weight = this.Weight,
-            Dimensions = this.Dimensions,
-            RatedVoltage = this.RatedVoltage,
-            Power = this.Power,
-            TemperatureRange = this.TemperatureRange,
-            HumidityRange = this.HumidityRange,
             PowerConsumption = this.PowerConsumption,
             Brand = this.Brand,
 
@@ -183,5 +175,7 @@ public class CameraDevice : DeviceBase, Camera.IBaseDeviceInfo
             SubnetMask = this.SubnetMask,
             Gateway = this.Gateway
         };
+        CopyBaseProperties(clone);
+        return clone;
     }
 }

@@ -145,13 +145,13 @@ public class CameraDeviceBase : DeviceBase
     public CameraBrand Brand { get; set; } = CameraBrand.Hikrobot;
 
     /// <inheritdoc />
-    public override CameraDeviceBase Clone() =>
-        new()
+    public override CameraDeviceBase Clone()
+    {
+        var clone = new CameraDeviceBase
         {
             // 基类属性
             SerialNumber = SerialNumber,
             Name = Name,
-            Model = Model,
             IsIndustrial = IsIndustrial,
             // 工业相机特有属性
             SensorWidth = SensorWidth,
@@ -178,12 +178,6 @@ public class CameraDeviceBase : DeviceBase
             LensMount = LensMount,
             FormFactor = FormFactor,
             // 物理属性
-            Weight = Weight,
-            Dimensions = Dimensions,
-            RatedVoltage = RatedVoltage,
-            Power = Power,
-            TemperatureRange = TemperatureRange,
-            HumidityRange = HumidityRange,
             PowerConsumption = PowerConsumption,
             // 其他工业相机属性
             Brand = Brand,
@@ -191,6 +185,9 @@ public class CameraDeviceBase : DeviceBase
             SubnetMask = SubnetMask,
             Gateway = Gateway
         };
+        CopyBaseProperties(clone);
+        return clone;
+    }
 
     /// <summary>
     /// IP 地址

@@ -62,19 +62,17 @@ public class LensDevice : DeviceBase
     public string FormFactor { get; set; } = string.Empty;
 
     /// <summary>
-    /// Base properties are listed by hand rather than through CopyBaseProperties; any new field
-    /// here or in DeviceBase must be added to this initializer, or the clone keeps its default
-    /// value.
+    /// Lens fields are listed here and the shared device fields come from CopyBaseProperties; a
+    /// new lens field must be added to this initializer, or the clone keeps its default value.
     /// </summary>
     public override LensDevice Clone()
     {
         // Unlike CameraDevice.Clone, SerialNumber is not among the copied members.
-        return new LensDevice
+        var clone = new LensDevice
         {
             // 设备基类属性
             Name = this.Name,
             Manufacturer = this.Manufacturer,
-            Model = this.Model,
             MountType = this.MountType,
             FocalLength = this.FocalLength,
             FocusType = this.FocusType,
@@ -87,13 +85,9 @@ public class LensDevice : DeviceBase
             HasLockMechanism = this.HasLockMechanism,
             LensType = this.LensType,
             MaxSensorSizeInch = this.MaxSensorSizeInch,
-            FormFactor = this.FormFactor,
-            Weight = this.Weight,
-            Dimensions = this.Dimensions,
-            RatedVoltage = this.RatedVoltage,
-            Power = this.Power,
-            TemperatureRange = this.TemperatureRange,
-            HumidityRange = this.HumidityRange
+            FormFactor = this.FormFactor
         };
+        CopyBaseProperties(clone);
+        return clone;
     }
 }

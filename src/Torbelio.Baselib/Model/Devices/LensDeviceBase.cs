@@ -81,12 +81,12 @@ public class LensDeviceBase : DeviceBase
     public string FormFactor { get; set; } = string.Empty;
 
     /// <inheritdoc />
-    public override LensDeviceBase Clone() =>
-        new()
+    public override LensDeviceBase Clone()
+    {
+        var clone = new LensDeviceBase
         {
             Name = Name,
             Manufacturer = Manufacturer,
-            Model = Model,
             MountType = MountType,
             FocalLength = FocalLength,
             FocusType = FocusType,
@@ -100,11 +100,8 @@ public class LensDeviceBase : DeviceBase
             LensType = LensType,
             MaxSensorSizeInch = MaxSensorSizeInch,
             FormFactor = FormFactor,
-            Weight = Weight,
-            Dimensions = Dimensions,
-            RatedVoltage = RatedVoltage,
-            Power = Power,
-            TemperatureRange = TemperatureRange,
-            HumidityRange = HumidityRange,
         };
+        CopyBaseProperties(clone);
+        return clone;
+    }
 }
