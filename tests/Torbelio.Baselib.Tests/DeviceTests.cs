@@ -95,7 +95,9 @@ public class DeviceTests
             Assert.Equal(((1.0, 2.0, 3.0), 24, 5, (0.0, 40.0), (10.0, 90.0)),
                 (copy.Dimensions, copy.RatedVoltage, copy.Power, copy.TemperatureRange, copy.HumidityRange));
         }
-        Assert.Equal((3.0, 24), (((CameraDeviceBase)devices[0]).Clone().Gain, ((CameraDeviceBase)devices[0]).Clone().RatedVoltage));
-        Assert.Equal((16.0, 24), (((LensDeviceBase)devices[1]).Clone().FocalLength, ((LensDeviceBase)devices[1]).Clone().RatedVoltage));
+        var cameraCopy = ((CameraDeviceBase)devices[0]).Clone();
+        var lensCopy = ((LensDeviceBase)devices[1]).Clone();
+        Assert.Equal((3.0, 24), (cameraCopy.Gain, cameraCopy.RatedVoltage));
+        Assert.Equal((16.0, 24), (lensCopy.FocalLength, lensCopy.RatedVoltage));
     }
 }
